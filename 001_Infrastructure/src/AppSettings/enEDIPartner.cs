@@ -1,0 +1,10 @@
+namespace Infrastructure.AppSettings
+{
+	/// <summary>
+	/// Only one partner exists, at 0, so an unset value already means ERoad.
+	/// </summary>
+	public enum enEDIPartner
+	{
+		ERoad = 0
+	}
+}

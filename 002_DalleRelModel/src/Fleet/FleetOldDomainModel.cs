@@ -1,0 +1,23 @@
+using System;
+using DalleRel.Model.API.Requests;
+using DalleRel.Model.API.Responses;
+using DalleRel.Model.Controller;
+using DalleRel.Model.Resource;
+using Dallerel.Model.Data;
+using DalleRel.Model.Fleet.API;
+
+
+namespace DalleRel.Model.Fleet
+{
+    /// <summary>
+    /// Holds only a few fleet fields on top of ResourceDomainModel. Active is nullable here.
+    /// </summary>
+    public class FleetOldDomainModel : ResourceDomainModel
+    {
+
+        public string Description { get; set; }
+        public string RegNo { get; set; }
+        public string Type { get; set; }
+        public bool? Active { get; set; }
+    }
+}

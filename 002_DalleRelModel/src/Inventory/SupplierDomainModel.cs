@@ -1,0 +1,12 @@
+using System;
+using DalleRel.Common.Service;
+namespace DalleRel.Model.Inventory
+{
+    public partial class SupplierDomainModel : DomainModelBase
+    {
+
+        public String Name { get; set; }
+
+        public bool IsPreferred { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+using System.Threading.Tasks;
+using DalleRel.Common.Service;
+
+namespace DalleRel.Model.Task.MELLANEX
+{
+    public partial class ContactDomainModel 
+    {
+        public  string ContactName { get; set; }
+        public string TelephoneType { get; set; }
+        public string TelephoneNumber { get; set; }        
+    }
+}

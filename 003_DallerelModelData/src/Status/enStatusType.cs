@@ -1,0 +1,61 @@
+namespace Dallerel.Model.Data.Status
+{
+    /// <summary>
+    /// Numbers follow declaration order, so add new members only at the end if these values are
+    /// stored or sent as integers.
+    /// </summary>
+    public enum enStatusType
+    {
+        STARTED,
+        ASSIGNED,
+        ACCEPTED,
+        AT_SITE,
+        AT_SITE_LOCATION,
+        AT_DESTINATION,
+        ABORTED,
+        CANCELLED,
+        CANCELLED_ON_ROUTE,
+        CANCELLED_ON_ARRIVAL,
+        CONFIRMED,
+        CHECKED,
+        CHECK_IN,
+        ERROR,
+        WAITING,
+        INCOMPLETE,
+        INSACCEPTED,
+        INSSCANNED,
+        INSLOADED,
+        INSPECTED,
+        HALTED,
+        LOADED,
+        DONE_PENDING,
+        DONE,
+        NEW,
+        DISPATCHED,
+        DISPATCHED_PENDING,
+        PENDING,
+        PICKED_UP,
+        POSTED,
+        RESTARTED,
+        RECALLED,
+        RECEIVED,
+        REJECTED,
+        REVOKED_PENDING,
+        REVOKED_REQUESTED,
+        REVOKED,
+        EXPORT_DELIVERY_SEQUENCE,
+        DELIVERY_SMS_SENT,
+        EXPORT_DELIVERY,
+        DRIVER_VIEWED,
+        TOTALS_CONFIRMED,
+        FAILED_INSP,
+        ARRIVE_PICKUP,
+        DEPART_PICKUP,
+        ARRIVE_DELIVER,
+        DEPART_DELIVER,
+        EDI_IN,
+        QUOTE,
+        APPROVAL_REQUIRED,
+        READY
+    }
+}

@@ -1,0 +1,10 @@
+namespace Dallerel.Model.Public.Common
+{
+    /// <summary>
+    /// Wraps a single string value.
+    /// </summary>
+    public class DefaultFilterDTO
+    {
+        public string Value { get; set; }
+    }
+}
