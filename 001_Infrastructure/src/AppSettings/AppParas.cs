@@ -403,7 +403,7 @@ namespace Infrastructure.AppSettings
         /// <summary>
         /// Type stores the enum member name as text.
         /// </summary>
-        public ProfileAppSetting(enProfileSettingsType type, string key) { Type = type.ToString(); Key = key; }
+        public ProfileAppSetting(AppSettings.enProfileSettingsType type, string key) { Type = type.ToString(); Key = key; }
         public string Type { get; set; }
         public string Key { get; set; }
         public string Default { get; set; }
