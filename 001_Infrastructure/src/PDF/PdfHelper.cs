@@ -1,3 +1,4 @@
+using PdfSharp;
 using PdfSharp.Drawing;
 using PdfSharp.Drawing.Layout;
 using PdfSharp.Pdf;
@@ -26,7 +27,7 @@ namespace Infrastructure.PDF
             page.Orientation = PdfSharp.PageOrientation.Landscape;
             XGraphics gfx = XGraphics.FromPdfPage(page);
             XTextFormatter tf = new XTextFormatter(gfx);
-            XFont font = new XFont("Verdana", 20, XFontStyle.Bold);
+            XFont font = new XFont("Verdana", 20, XFontStyleEx.Bold);
             tf.DrawString(text, font, XBrushes.Black, new XRect(0, 0, page.Width, page.Height));
             byte[] bytes;
             using (var stream = new MemoryStream())
