@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -14,8 +13,8 @@ namespace Tests.SpoolerPlus
 {
     /// <summary>
     /// Starts Processor.SpoolerPlusAsync as MainWindow does, in an application domain of its own whose
-    /// settings are the program's own App.config with some values changed, and keeps every line it
-    /// posts. Messages go on the stand-in queue folder.
+    /// settings are the program's own App.config (SpoolerPlus.exe.config) with some values changed, and
+    /// keeps every line it posts. Messages go on the stand-in queue folder.
     /// </summary>
     internal sealed class SpoolerRun : IDisposable
     {
@@ -51,12 +50,13 @@ namespace Tests.SpoolerPlus
         private readonly Loop _loop;
         private readonly string _configFile = Path.GetTempFileName();
 
-        public static readonly string QueueFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ServiceBusQueues", ConfigurationManager.AppSettings["ServiceBusQueueName"]);
+        private static readonly string ProgramConfig = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SpoolerPlus.exe.config");
+        public static readonly string QueueFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ServiceBusQueues", "labels");
         public static readonly string PdfFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
 
         public SpoolerRun(params string[] settings)
         {
-            XDocument config = XDocument.Load(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
+            XDocument config = XDocument.Load(ProgramConfig);
             for (int i = 0; i < settings.Length; i += 2)
             {
                 config.Root.Element("appSettings").Elements("add").Single(e => (string)e.Attribute("key") == settings[i]).SetAttributeValue("value", settings[i + 1]);
