@@ -118,7 +118,7 @@ namespace Tests.SpoolerPlus
         public void Dispose()
         {
             _loop.Stop();
-            AppDomain.Unload(_domain);
+            // The domain is left loaded: Mono can crash unloading a domain whose timers have run.
             File.Delete(_configFile);
         }
     }
