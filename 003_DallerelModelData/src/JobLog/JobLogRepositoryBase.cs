@@ -7,10 +7,13 @@ namespace Dallerel.Model.Data.JobLog
 {
     /// <summary>
     /// Lookup over _baseQ, which derived classes must assign before any call or the query throws.
+    /// Derived classes also supply the storage for Add.
     /// </summary>
-    public class JobLogRepositoryBase : IJobLogRepository
+    public abstract class JobLogRepositoryBase : IJobLogRepository
     {
         protected IQueryable<JobLogRDTO> _baseQ;
+
+        public abstract long Add(JobLogRDTO newJob);
 
         /// <summary>
         /// Runs the filter against the source at once and returns a materialised list.

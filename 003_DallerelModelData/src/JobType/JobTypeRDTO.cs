@@ -27,10 +27,17 @@ namespace Dallerel.Model.Data.JobType
         }
 
         /// <summary>
-        /// Format is stored as a string; this enum gives the numeric codes 0 and 1 but nothing here
+        /// A type known by name only, with no format or direction.
+        /// </summary>
+        public JobTypeRDTO(long id, string name) : this(id, name, null, null)
+        {
+        }
+
+        /// <summary>
+        /// Format is stored as a string; this enum gives the numeric codes 0 to 2 but nothing here
         /// converts between the two.
         /// </summary>
-        public enum FormatType { General = 0, Consignment = 1 }
+        public enum FormatType { General = 0, Consignment = 1, BookingRequest = 2 }
 
     }
 }

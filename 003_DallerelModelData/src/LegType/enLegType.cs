@@ -11,6 +11,12 @@ namespace Dallerel.Model.Data.LegType
         LH=3,        
         OT = 4,
         MTC = 5,
-        ST = 6        
+        ST = 6,
+        Transport = 7,
+        TransportCompleted = 8,
+        TransportBRCopy = 9,
+        StoreBRCopy = 10,
+        StoreDrop = 11,
+        ParkedAtStore = 12
     }
 }

@@ -8,12 +8,12 @@ namespace Dallerel.Model.Data.Security
         protected virtual IQueryable<SecurityStateRDTO> _baseQ { get { throw new NotImplementedException(); } }
 
         /// <summary>
-        /// The account argument is not used, and Single() throws unless _baseQ yields exactly one
-        /// row.
+        /// Returns the account's row, or null when it has none; more than one row for the account
+        /// throws.
         /// </summary>
         public SecurityStateRDTO FindByAccount(string account)
         {
-            return _baseQ.Single();
+            return _baseQ.SingleOrDefault(s => s.Account == account);
         }
     }
 }

@@ -10,6 +10,10 @@ namespace Dallerel.Model.Data.Status
         WIP,
         Done,
         Remove,
-        Unknown
+        Unknown,
+        Prepare,
+        Start,
+        DriverWait,
+        Other
     }
 }

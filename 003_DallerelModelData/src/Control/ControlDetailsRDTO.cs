@@ -1,0 +1,9 @@
+namespace Dallerel.Model.Data.Control
+{
+    /// <summary>
+    /// The single control record.
+    /// </summary>
+    public class ControlDetailsRDTO
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Dallerel.Model.Data.Resource
+{
+    /// <summary>
+    /// Driver row returned by FilterDrivers.
+    /// </summary>
+    public class DriverFilterableRDTO
+    {
+    }
+}
