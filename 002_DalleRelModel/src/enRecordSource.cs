@@ -1,4 +1,3 @@
-using Infrastructure.Lookup;
 using Newtonsoft.Json;
 using DalleRel.Model.Label;
 using DalleRel.Model.Logging;

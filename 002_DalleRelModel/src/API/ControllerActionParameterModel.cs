@@ -1,5 +1,4 @@
 using Infrastructure.Helpers;
-using Infrastructure.Web.Logging;
 using DalleRel.Model.API.Responses;
 using DalleRel.Model.Message;
 using DalleRel.Model.User;

@@ -1,4 +1,3 @@
-using Infrastructure.Lookup;
 using Dallerel.Model.Data.Attribute;
 using Dallerel.Model.Data.Base;
 

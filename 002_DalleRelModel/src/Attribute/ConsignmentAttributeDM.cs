@@ -1,7 +1,6 @@
 using DalleRel.Model.Manifest;
 using Dallerel.Model.Data.Attribute;
 using Dallerel.Model.Data.Base;
-using Dallerel.Model.Data.Base.DapperSupport;
 
 namespace DalleRel.Model.Attribute
 {

@@ -12,9 +12,9 @@ namespace DalleRel.Model.Barcode
     public class BarcodeScanEventMobilityModel : MobilitySynchronisableModel, ILinkedToMobilityGPS
     {
         /// <summary>
-        /// Registers this class with the base as enMobilityClass.BarcodeScanEvent.
+        /// Passes the default 5 errors allowed and false to the base.
         /// </summary>
-        public BarcodeScanEventMobilityModel() : base((long)enMobilityClass.BarcodeScanEvent, false) { }
+        public BarcodeScanEventMobilityModel() : base(5, false) { }
 
         #region Attributes and Properties
 

@@ -1,4 +1,3 @@
-using Infrastructure.Exchange.Filter;
 using Infrastructure.Traceability;
 using Newtonsoft.Json;
 using Dallerel.Model.Data;
@@ -67,6 +66,16 @@ namespace DalleRel.Model.Consignee
             StoreCode = sRDTO.StoreCode;
         }
 
+        /// <summary>
+        /// For loading from backend; the record is also the trace.
+        /// </summary>
+        public ConsigneeDM(ConsigneeRDTO cRDTO, IUnitOfWork uow)
+            : this(cRDTO.PkId, cRDTO.Account, cRDTO.Name, cRDTO.DepotName, cRDTO.Add, cRDTO.Suburb, cRDTO.City, cRDTO.Country, cRDTO.PostCode, cRDTO.SiteCode,
+                  cRDTO.Lat, cRDTO.Long, cRDTO, uow)
+        {
+            RateAs = cRDTO.RateAs;
+        }
+
         private ConsigneeDM(int? uid, string account, string name, string depotName, string ad1, string ad2, string ad3, string country, string postalCode, string siteCode, 
             double? latitude, double? longitude,
             ITraceable trace, IUnitOfWork uow) : base() 
@@ -94,7 +103,7 @@ namespace DalleRel.Model.Consignee
 
         #region Properties
 
-        public override int EntityType { get { return (int)Dallerel.Model.enEntityType.Consignee; } }
+        public override int EntityType { get { return (int)DalleRel.Model._Base.enDomaiModels.Consignee; } }
 
         [Required]
         [AllowTraceableUpdate]

@@ -1,6 +1,4 @@
 using Infrastructure.Helpers;
-using Infrastructure.Json;
-using Infrastructure.Lookup;
 using DalleRel.Model.API.Responses;
 using DalleRel.Model.User;
 

@@ -112,11 +112,11 @@ namespace DalleRel.Model.Filter
             switch (filterLogic)
             {
                 case enFilterLogicType.And:
-                    return enMergeLogic.Add;
+                    return enMergeLogic.And;
                 case enFilterLogicType.Or:
                     return enMergeLogic.Or;
                 default:
-                    return enMergeLogic.Add;
+                    return enMergeLogic.And;
             }
         }
 

@@ -1,16 +1,10 @@
 using System;
-using Dallerel.Model.Data.Address;
 using Dallerel.Model.Data.DispatchMode;
 using Dallerel.Model.Data.Resource;
-using DalleRel.Model.API.Requests;
 using DalleRel.Model.API.Responses;
-using DalleRel.Model.Controller;
 using Dallerel.Model.Data;
-using DalleRel.Model.Fleet.API;
 using Infrastructure.Traceability;
 using DalleRel.Model.Resource;
-using Dallerel.Model.Public.Addresses;
-using Infrastructure.Identity;
 using DalleRel.Model.User;
 using Dallerel.Model.Public.Resources;
 using Responses = DalleRel.Model.API.Responses;

@@ -1,10 +1,7 @@
 using System;
-using DalleRel.Model.API.Requests;
 using DalleRel.Model.API.Responses;
-using DalleRel.Model.Controller;
 using DalleRel.Model.Resource;
 using Dallerel.Model.Data;
-using DalleRel.Model.Fleet.API;
 
 
 namespace DalleRel.Model.Fleet

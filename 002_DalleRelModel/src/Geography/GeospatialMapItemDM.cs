@@ -2,8 +2,6 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using DalleRel.Model._Base;
 using Infrastructure.Exchange;
-using Infrastructure.Exchange.ModelConverter;
-using Infrastructure.Interface.Exchange;
 using Infrastructure.ExtensionMethods;
 
 namespace DalleRel.Model.Geography

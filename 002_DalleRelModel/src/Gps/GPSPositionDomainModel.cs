@@ -1,7 +1,5 @@
 using System;
 using System.ComponentModel.DataAnnotations;
-using Infrastructure.Interface.Exchange;
-using Infrastructure.Exchange.ModelConverter;
 
 namespace DalleRel.Model.Gps
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DalleRel.Common.Service;
 
 namespace DalleRel.Model.Inventory
 {

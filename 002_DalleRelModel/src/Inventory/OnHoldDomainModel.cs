@@ -1,5 +1,4 @@
 using System;
-using DalleRel.Common.Service;
 
 namespace DalleRel.Model.Inventory
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using DalleRel.Model.Inventory;
 using DalleRel.Model.Lookup;
-using DalleRel.Common.Service;
 
 namespace DalleRel.Model.Inventory
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using DalleRel.Model;
-using DalleRel.Common.Service;
 
 
 namespace DalleRel.Model.Inventory

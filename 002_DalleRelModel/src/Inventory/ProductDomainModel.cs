@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DalleRel.Common.Service;
 namespace DalleRel.Model.Inventory
 {
     public partial class ProductDomainModel : DomainModelBase

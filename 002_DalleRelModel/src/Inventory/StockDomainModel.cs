@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using DalleRel.Common.Service;
 
 
 namespace DalleRel.Model.Inventory

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 using DalleRel.Model.Lookup;
-using DalleRel.Common.Service;
 
 namespace DalleRel.Model.Invoice
 {

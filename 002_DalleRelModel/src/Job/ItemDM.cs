@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Infrastructure;
+using AppSettings = Infrastructure.AppSettings;
 using Infrastructure.Traceability;
 using DalleRel.Model.Config;
 using DalleRel.Model.API.Responses;
@@ -1016,7 +1017,7 @@ namespace DalleRel.Model.Job
 
             // Process removals!
 
-            dgRepo.RemoveFromItem(this, dgCodes);
+            _dgs.Where(dold => !dgCodes.Contains(dold.Code)).ToList().ForEach(dold => dgRepo.RemoveFromItem(dold.PkId.Value));
 
             // Now process additional.
             var newDgs = dgCodes.Where(dnew => _dgs.All(dold => dold.Code != dnew)).ToList();
@@ -1028,7 +1029,7 @@ namespace DalleRel.Model.Job
                 foreach (var newDG in newDgs)
                 {
                     // Single throws if a requested code has no DG type or more than one.
-                    dgRepo.AddToItem(PkId.Value, newDG, requestStates.Single(t => t.Code == newDG).Class);
+                    dgRepo.AddToItem(JobID, ItemNo, newDG, requestStates.Single(t => t.Code == newDG).Class);
                 }
             }
 

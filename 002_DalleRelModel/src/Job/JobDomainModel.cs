@@ -1,8 +1,8 @@
 using DalleRel.Model._Base.DDD;
 using DalleRel.Model.API.Responses;
-using DalleRel.Model.Job._Interface;
 using DalleRel.Model.User;
 using Infrastructure;
+using AppSettings = Infrastructure.AppSettings;
 using Infrastructure.AppSettings;
 using Infrastructure.ExtensionMethods;
 using Infrastructure.Helpers;

@@ -1,17 +1,8 @@
 using System;
 using System.Collections.Generic;
-using Infrastructure.DataAttributes;
-using Infrastructure.Enums;
-using Infrastructure.Interfaces;
-using DalleRel.Model.Attributes;
-using DalleRel.Model.Debtors;
 using DalleRel.Model.Dispatch;
-using DalleRel.Model.Enums;
 using DalleRel.Model.Signature;
-using DalleRel.Model.Locations;
 using Infrastructure.Helpers;
-using DalleRel.Model.Data;
-using Dallerel.Model.Data.Job;
 
 namespace DalleRel.Model.Job
 {

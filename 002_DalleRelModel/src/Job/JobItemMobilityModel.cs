@@ -11,11 +11,10 @@ namespace DalleRel.Model.Job
     public class JobItemMobilityModel : MobilitySynchronisableModel
     {
         /// <summary>
-        /// Registers this model under the job item aggregate and passes false to the base
-        /// constructor. JobLogMobilityModel uses the same aggregate, so item and log records
-        /// synchronise together.
+        /// Passes the default 5 errors allowed and false to the base constructor, as
+        /// JobLogMobilityModel does, so item and log records are retried alike.
         /// </summary>
-        public JobItemMobilityModel() : base(MobilityAggregateType.JobItemAggregate, false)
+        public JobItemMobilityModel() : base(5, false)
         {
         }
 

@@ -2,6 +2,7 @@ using System;
 using Infrastructure;
 using Infrastructure.AppSettings;
 using Infrastructure.Helpers;
+using Infrastructure.Traceability;
 using Dallerel.Model.Data.JobLog;
 
 namespace DalleRel.Model.Job

@@ -11,10 +11,10 @@ namespace DalleRel.Model.Job
     public class JobLogMobilityModel : MobilitySynchronisableModel, DalleRel.Model.Gps.ILinkedToMobilityGPS
     {
         /// <summary>
-        /// Logs use the job item aggregate so they synchronise together with their items.
+        /// Logs pass the same base arguments as JobItemMobilityModel, so they are retried alike.
         /// </summary>
         public JobLogMobilityModel()
-            : base(MobilityAggregateType.JobItemAggregate, false)
+            : base(5, false)
         {
         }
         public long? LegID { get; set; }

@@ -1,12 +1,6 @@
 using Infrastructure.Helpers;
-using Infrastructure.Interfaces;
 using DalleRel.Model.Dispatch;
-using DalleRel.Model.Enums;
-using DalleRel.Model.Mobility;
 using DalleRel.Model.Signature;
-using Infrastructure.DataAttributes;
-using Infrastructure.Enums;
-using DalleRel.Model.Attributes;
 
 namespace DalleRel.Model.Job
 {
@@ -16,7 +10,7 @@ namespace DalleRel.Model.Job
         /// Tags this model as the Job entity for mobility sync; the flag is passed as false to the
         /// base.
         /// </summary>
-        public JobMobilityModel() : base((int)SoftMobilityEntity.Job, false)
+        public JobMobilityModel() : base((int)DalleRel.Model._Base.enDomaiModels.Job, false)
         {
         }
 

@@ -1,9 +1,7 @@
 using System;
-using Infrastructure.Enums;
 using Infrastructure.Helpers;
 using Dallerel.Model.Data.Leg;
 using Dallerel.Model.Data;
-using Dallerel.Model.Data.Location;
 using Dallerel.Model.Data.Status;
 
 namespace DalleRel.Model.Job

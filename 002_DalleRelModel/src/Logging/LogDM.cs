@@ -1,6 +1,7 @@
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using Dallerel.Model.Data.AppLog;
+using Infrastructure.Traceability;
 using System;
 
 namespace DalleRel.Model.Logging
@@ -73,8 +74,8 @@ namespace DalleRel.Model.Logging
                 LogText3 = LogText3
             };
 
-            // The record traces itself, so its own fields become the trace values.
-            rdto.SetTrace(rdto);
+            // Copies trace details from this model to the record.
+            rdto.SetTrace(this);
 
             return rdto;
         }

@@ -1,7 +1,5 @@
-using Infrastructure.Service;
 using Dallerel.Model.Public.Customer;
 using Dallerel.Model.Public.Orders;
-using DalleRel.Model.API.TransportMapping;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -6,11 +6,8 @@ namespace DalleRel.Model.Manifest
     using Dallerel.Model.Data.Leg;
     using Dallerel.Model.Data.Manifest;
     using DalleRel.Model.Job;
-    using Dallerel.Model.Public.TransactionBase;
     using DalleRel.Model.API.Responses;
-    using Infrastructure.Transaction;
     using Infrastructure;
-    using Infrastructure.Service;
 
     /// <summary>
     /// Domain model for a manifest record. Cubic, weight and item totals are kept as sums over the
@@ -50,7 +47,7 @@ namespace DalleRel.Model.Manifest
         /// </summary>
         public override int EntityType
         {
-            get { return (int)Infrastructure.AppSettings.enAppEntityType.Manifest; }
+            get { return (int)DalleRel.Model._Base.enDomaiModels.Manifest; }
         }
 
         /// <summary>

@@ -1,5 +1,4 @@
 using System;
-using DalleRel.Model.PublicMessage;
 
 namespace DalleRel.Model.Message
 {

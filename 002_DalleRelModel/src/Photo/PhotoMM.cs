@@ -1,9 +1,9 @@
 namespace DalleRel.Model.Photo
 {
     /// <summary>
-    /// Photo sync model set up as not synchronisable, with 5 passed to the base.
+    /// Photo sync model, with 5 and false passed to the base.
     /// </summary>
     public class PhotoMM : MobilitySynchronisableModel    {
-        public PhotoMM() : base(5, synchronisable: false) { }
+        public PhotoMM() : base(5, false) { }
     }
 }

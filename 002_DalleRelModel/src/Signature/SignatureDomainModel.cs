@@ -91,7 +91,7 @@ namespace DalleRel.Model.Signature
             this.LastUpdatedOn = updatedOn;
             this.LastUpdatedBy = updatedBy;
 
-            Entity = (int)Infrastructure.enMobilityEntityType.Signature;
+            Entity = (int)DalleRel.Model._Base.enDomaiModels.Signature;
         }
 
         public long PkId { get; set; }

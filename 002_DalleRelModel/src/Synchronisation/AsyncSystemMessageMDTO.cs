@@ -1,6 +1,5 @@
 #region References
 
-using DalleRel.Common.Service;
 using System;
 
 
@@ -25,10 +24,10 @@ namespace DalleRel.Model.Synchronisation
         #region Constructor
 
         /// <summary>
-        /// Passes the AsyncSystemMessage entity type and false to the base; what false controls is
-        /// set by the base class.
+        /// Passes the default 5 errors allowed and false to the base; what false controls is set
+        /// by the base class.
         /// </summary>
-        public AsyncSystemMessageMDTO() : base((int)enEntityType.AsyncSystemMessage, false)
+        public AsyncSystemMessageMDTO() : base(5, false)
         {
          
         }

@@ -1,6 +1,5 @@
 using System;
 using DalleRel.Model.Lookup;
-using DalleRel.Common.Service;
 namespace DalleRel.Model.Task
 {
     public  partial class FollowUpDomainModel : DomainModelBase

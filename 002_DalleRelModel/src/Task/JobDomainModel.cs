@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Threading.Tasks;
-using DalleRel.Common.Service;
 using DalleRel.Model.Task.MELLANEX;
 
 

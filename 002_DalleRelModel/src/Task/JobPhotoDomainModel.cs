@@ -1,6 +1,5 @@
 #region References
 
-using DalleRel.Common.Service;
 using System;
 using System.Threading.Tasks;
 

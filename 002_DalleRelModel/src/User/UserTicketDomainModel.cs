@@ -189,7 +189,7 @@ namespace DalleRel.Model.User
                 var cDM = new CustomerAccountDM(this.ResolveAccount(), uow);
 
                 //get self and children
-                var caLimited = cDM.GetChildAccounts(uow, returnQuery: false);
+                var caLimited = cDM.GetChildAccounts(uow);
                 // The customer's own account is added so its own rows pass as well as its
                 // children's.
                 caLimited.Add(cDM);

@@ -1,5 +1,6 @@
 using Newtonsoft.Json;
 using Dallerel.Model.Data.Base;
+using Dallerel.Model.Public.Jobs;
 
 namespace DalleRel.Model._Common {
     /// <summary>
@@ -205,6 +206,30 @@ namespace DalleRel.Model._Common {
             FromPostCode = fromPostCode;
             FromDepot = fromDepot;
             FromSite = fromSite;
+        }
+
+        public Direction(IDirectionalRDTO rdto)
+            : this(rdto.FromConsigneePkId, rdto.ToConsigneePkId, rdto.FromName, rdto.FromAdd1, rdto.FromAdd2, rdto.FromAdd3, rdto.FromPostCode, rdto.FromDepot, rdto.FromSite, rdto.ToName, rdto.ToAdd1, rdto.ToAdd2, rdto.ToAdd3, rdto.ToPostCode, rdto.ToDepot, rdto.ToSite) {
+        }
+
+        public Direction(JobBookingRequestDTO request)
+            : this(request.FromPkId, request.ToPkId, request.FromName, request.FromAdd1, request.FromAdd2, request.FromAdd3, request.FromPostCode, request.FromDepot, request.FromSite, request.ToName, request.ToAdd1, request.ToAdd2, request.ToAdd3, request.ToPostCode, request.ToDepot, request.ToSite) {
+        }
+
+        /// <summary>
+        /// The consignee ids are the parties' keys and the locations are the sites; the request has
+        /// no depots.
+        /// </summary>
+        public Direction(JobItemManifestRequestDTO request)
+            : this(request.FromConsigneeID, request.ToConsigneeID, request.FromName, request.FromAdd1, request.FromAdd2, request.FromAdd3, request.FromPostCode, null, request.FromLocation, request.ToName, request.ToAdd1, request.ToAdd2, request.ToAdd3, request.ToPostCode, null, request.ToLocation) {
+        }
+
+        /// <summary>
+        /// Both sides are the one location, so a leg built on it starts and ends there; Suburb
+        /// and City become the second and third address lines.
+        /// </summary>
+        public Direction(ILocation location)
+            : this(location.PkId, location.PkId, location.Name, location.Ad1, location.Suburb, location.City, location.PostalCode, null, location.SiteCode, location.Name, location.Ad1, location.Suburb, location.City, location.PostalCode, null, location.SiteCode) {
         }
     }
 }

@@ -56,27 +56,37 @@ namespace DalleRel.Model.Store.Orders
 
             _orderLineData = new OrderLineRDTO()
             {
-                Description = request.Description,
-                BatchNo = request.BatchNo,
-                Cubic = request.Cubic,
-                LineDespatchDate = request.LineDespatchDate,
-                LineSeq = request.LineSeq,
-                LineUseByDate = request.LineUseByDate,
-                Location = request.Location,
-                Packs = request.Packs,
-                Pallets = request.Pallets,
-                Product = request.Product,
-                ProductPkId = request.ProductPkId,
-                Qty = request.Qty,
-                Unit = request.Unit,
-                Wgt = request.Wgt,
-
                 CreatedBy = trace.CreatedBy,
                 CreatedOn = trace.CreatedOn,
 
                 LastUpdatedBy = trace.LastUpdatedBy,
                 LastUpdatedOn = trace.LastUpdatedOn
             };
+
+            UpdateFromOrderBookingRequest(request);
+        }
+
+        /// <summary>
+        /// Copies the request's line values onto this line; the audit fields stay as they are.
+        /// </summary>
+        public Response UpdateFromOrderBookingRequest(OrderBookingRequestDTO request)
+        {
+            _orderLineData.Description = request.Description;
+            _orderLineData.BatchNo = request.BatchNo;
+            _orderLineData.Cubic = request.Cubic;
+            _orderLineData.LineDespatchDate = request.LineDespatchDate;
+            _orderLineData.LineSeq = request.LineSeq;
+            _orderLineData.LineUseByDate = request.LineUseByDate;
+            _orderLineData.Location = request.Location;
+            _orderLineData.Packs = request.Packs;
+            _orderLineData.Pallets = request.Pallets;
+            _orderLineData.Product = request.Product;
+            _orderLineData.ProductPkId = request.ProductPkId;
+            _orderLineData.Qty = request.Qty;
+            _orderLineData.Unit = request.Unit;
+            _orderLineData.Wgt = request.Wgt;
+
+            return Response.Good;
         }
 
 

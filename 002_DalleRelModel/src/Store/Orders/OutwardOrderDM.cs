@@ -81,6 +81,19 @@ namespace DalleRel.Model.Store.Orders
             return this.Lines.Count() + 1;
         }
 
+        /// <summary>
+        /// Builds the lines from the order's stored lines and keeps them in _lines, so lines added
+        /// afterwards are saved too.
+        /// </summary>
+        private IList<OrderLineDM> loadLines()
+        {
+            _lines = (_orderData.OrderLines ?? new List<OrderLineRDTO>())
+                .Select(l => new OrderLineDM(l, _uow))
+                .ToList();
+
+            return _lines;
+        }
+
         #endregion Private
 
         /// <summary>

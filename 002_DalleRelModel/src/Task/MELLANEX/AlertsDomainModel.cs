@@ -1,4 +1,3 @@
-using DalleRel.Common.Service;
 using System.Threading.Tasks;
 
 namespace DalleRel.Model.Task.MELLANEX

@@ -1,5 +1,4 @@
 using System.Threading.Tasks;
-using DalleRel.Common.Service;
 
 namespace DalleRel.Model.Task.MELLANEX
 {

@@ -1,4 +1,3 @@
-using DalleRel.Common.Service;
 using System;
 using System.Threading.Tasks;
 
