@@ -1082,7 +1082,7 @@ namespace DalleRel.Model.Job
             if (nextStoreLeg == null)
             {
                 // Need to create one.
-                var storeEntry = statusRepo.GetByStatysType(enStatusType.Posted);
+                var storeEntry = statusRepo.GetByStatysType(enStatusType.POSTED);
 
                 // The new store leg starts as Posted. It copies the drop leg's on-board quantity
                 // and the item ConNote, and is dated at the trace creation time.
@@ -1148,7 +1148,7 @@ namespace DalleRel.Model.Job
 
             // Need to resolve in store and checked status and find or create the relvant values.
             var statusRepo = _uow.CreateDomainRepository<IStatusRepository>();
-            var inStoreCheckedStatus = statusRepo.GetByStatysType(enStatusType.Checked);
+            var inStoreCheckedStatus = statusRepo.GetByStatysType(enStatusType.CHECKED);
 
             var inStoreStatus = statusRepo.GetByStatysType(enStatusType.InStore);
 
@@ -1381,7 +1381,7 @@ namespace DalleRel.Model.Job
         public Response ConfirmInStore(long refLeg, ConsigneeDM store, decimal? onBoardQty, long signatureId, IUserContextDM user, long? gpsPkid = null, StatusRDTO checkedStatus = null)
         {
             if (checkedStatus == null)
-                checkedStatus = _uow.CreateDomainRepository<IStatusRepository>().GetByStatysType(enStatusType.Checked);
+                checkedStatus = _uow.CreateDomainRepository<IStatusRepository>().GetByStatysType(enStatusType.CHECKED);
             // Process the in house updates, specific to the app.
             // Single leg required in store confirmation process
             LegBaseDomainModel checkInLeg = Legs.Where(l => l.PkId == refLeg).Single();
@@ -1466,7 +1466,7 @@ namespace DalleRel.Model.Job
                 if (lastLeg != null)
                 {
                     // Get staus to apply if completing the last leg.
-                    var completeLegStatus = statusRepo.GetByStatysType(enStatusType.Posted);
+                    var completeLegStatus = statusRepo.GetByStatysType(enStatusType.POSTED);
 
                     // The copy is taken before the previous leg is changed, so it holds the
                     // previous leg's original direction and type.

@@ -670,8 +670,8 @@ namespace DalleRel.Model.Job
             {
                 switch (StatusType)
                 {
-                    case enStatusType.Cancelled:
-                    case enStatusType.Done:
+                    case enStatusType.CANCELLED:
+                    case enStatusType.DONE:
                     case enStatusType.CancelledAtStore:
                         return false;
 
@@ -1134,7 +1134,7 @@ namespace DalleRel.Model.Job
 
                 // Reaching Done stamps the completion date from the trace time. It is only set
                 // once, when it is still empty.
-                if (newStatus.Type == enStatusType.Done)
+                if (newStatus.Type == enStatusType.DONE)
                 {
                     ResolveDateCompletedUpdate(trace.LastUpdatedOn,
                                                 trace,
@@ -1588,7 +1588,7 @@ namespace DalleRel.Model.Job
 
                     // The status is set to Dispatched before the manifest and fleet steps. If
                     // those steps fail, the result is returned without undoing the status change.
-                    this.SetStatus(enStatusType.Dispatched, trace, process: fromFuncName);
+                    this.SetStatus(enStatusType.DISPATCHED, trace, process: fromFuncName);
                 }
 
                 // The manifest is handled before the fleet. AssignManifest may already have set
@@ -1720,7 +1720,7 @@ namespace DalleRel.Model.Job
                 process = "ConfirmInStore";
             }
 
-            enStatusType newStatus = enStatusType.Done;
+            enStatusType newStatus = enStatusType.DONE;
 
             StatusRDTO statusToBeSetRDTO = null;
 
@@ -1974,7 +1974,7 @@ namespace DalleRel.Model.Job
         {
             StatusRDTO arrivedStatus = statusRepo.GetByStatysType(enStatusType.Arrived);
 
-            StatusRDTO doneStatus = statusRepo.GetByStatysType(enStatusType.Done);
+            StatusRDTO doneStatus = statusRepo.GetByStatysType(enStatusType.DONE);
 
             // Medical app rule: a device may only update a leg still owned by the same fleet. A
             // mismatch means the leg was re-assigned, so the whole update is refused.
@@ -2004,7 +2004,7 @@ namespace DalleRel.Model.Job
             {
                 changes.Add(new ChangeTrace(
                         key: this.PkId.Value,
-                        propertyName: enAttributeType.TransactionId.ToString(),
+                        propertyName: enAttributeType.TransactionID.ToString(),
                         entityType: this.EntityType,
                         oldValue: "none",
                         newValue: legMM.TransactionID,
@@ -2013,7 +2013,7 @@ namespace DalleRel.Model.Job
 
                 this.Attributes.Add(new AttributeRDTO()
                 {
-                    Name = enAttributeType.TransactionId.ToString(),
+                    Name = enAttributeType.TransactionID.ToString(),
 
                     Value = legMM.TransactionID
                 });
@@ -2062,7 +2062,7 @@ namespace DalleRel.Model.Job
 
             if (context.ResolveApp() == enApp.Medical)
             {
-                StatusRDTO loadedStatus = statusRepo.GetByStatysType(enStatusType.Loaded);
+                StatusRDTO loadedStatus = statusRepo.GetByStatysType(enStatusType.LOADED);
 
                 Dictionary<string, AttributeRDTO> attributesFromRequest =
                             legMM.Attributes.DeserializeJsonToObject<Dictionary<string, AttributeRDTO>>();
@@ -2274,7 +2274,7 @@ namespace DalleRel.Model.Job
 
             // The attribute name is matched case-insensitively and the value exactly. An empty or
             // null id always returns false.
-            return Attributes.Where(a => a.Name.ToUpper() == enAttributeType.TransactionId.ToString().ToUpper()
+            return Attributes.Where(a => a.Name.ToUpper() == enAttributeType.TransactionID.ToString().ToUpper()
                                                                         && a.Value == transactonId)
                                                                     .FirstOrDefault() != null;
         }

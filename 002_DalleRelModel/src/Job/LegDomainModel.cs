@@ -65,7 +65,7 @@ namespace DalleRel.Model.Job
             // departed statuses are reported to mobility as ready
             if (StatusType == enStatusType.Departed) // departed
             {
-                var ready = _uow.CreateDomainRepository<IStatusRepository>().GetByStatysType(enStatusType.Ready);
+                var ready = _uow.CreateDomainRepository<IStatusRepository>().GetByStatysType(enStatusType.READY);
                 return ready.Name;
             }
 

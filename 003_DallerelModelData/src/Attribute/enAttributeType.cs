@@ -12,7 +12,6 @@ namespace Dallerel.Model.Data.Attribute
         Payload_Parcel = 12,
         Payload_Other = 13,
         TransactionID = 4,
-        TransactionId = TransactionID,
         MobilityStatusGroup = 2,
         FleetDefaultDepot = 100,
         ETADelayDurationInDays = 150,
