@@ -1,7 +1,8 @@
 namespace Infrastructure.AppSettings
 {
 	/// <summary>
-	/// The value 7 is not assigned to any member.
+	/// The value 7 is not assigned to any member. The names after WebPortal are aliases: each
+	/// parses to the member it is set to (Med and Medical are both JobPlus_Med).
 	/// </summary>
 	public enum enApp
 		{
@@ -18,6 +19,14 @@ namespace Infrastructure.AppSettings
 			Web_Geospatial = 12,
 			LabelPlus = 13,
 			MobilePlus = 14,
-			One = 15
+			One = 15,
+			TailLift = 16,
+			WebPortal = 17,
+
+			Freight = FreightPlus_Main,
+			Courier = FreightPlus_Courier,
+			Med = JobPlus_Med,
+			Medical = JobPlus_Med,
+			Mobility = MobilePlus
 		}
 }

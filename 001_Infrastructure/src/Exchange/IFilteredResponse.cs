@@ -15,15 +15,23 @@ namespace Infrastructure.Exchange
 		System.Object Aggregate { get; set; }
 	}
 
+	/// <summary>
+	/// The capitalised names are aliases of the same values, so either spelling parses alike.
+	/// </summary>
 	public enum enFilterLogicType
 	{
 		or,
-		and
+		and,
+
+		Or = or,
+		And = and
 	}
 
 	/// <summary>
 	/// Default is 0, so an unset operator reads as Default rather than eq. The relative-date
-	/// members need no operand value.
+	/// members need no operand value. The names after nextyear are aliases of the short ones
+	/// (EqualTo is eq), so either spelling parses to the same value; ToString of such a value
+	/// may give either name, so readers parse the text rather than compare it.
 	/// </summary>
 	public enum enFilterOperatorType
 	{
@@ -53,15 +61,43 @@ namespace Infrastructure.Exchange
 
 		thisyear,
 		lastyear,
-		nextyear
+		nextyear,
+
+		EqualTo = eq,
+		DoesNotEqual = neq,
+		LessThanOrEqual = lte,
+		LessThan = lt,
+		GreaterThanOrEqual = gte,
+		GreaterThan = gt,
+		StartsWith = startswith,
+		Contains = contains,
+		DoesNotContain = doesnotcontains,
+		EndsWith = endswith,
+
+		Today = today,
+		Tomorrow = tomorrow,
+		Yesterday = yesterday,
+
+		ThisWeek = thisweek,
+		LastWeek = lastweek,
+		NextWeek = nextweek,
+
+		ThisMonth = thismonth,
+		LastMonth = lastmonth,
+		NextMonth = nextmonth,
+
+		ThisYear = thisyear,
+		LastYear = lastyear,
+		NextYear = nextyear
 	}
 
 	/// <summary>
-	/// desc is 0, so an uninitialised direction means descending.
+	/// desc is 0, so an uninitialised direction means descending. Descending is an alias of desc.
 	/// </summary>
 	public enum enSortDirection
 		{
 			desc,
-			asc
+			asc,
+			Descending = desc
 		};
 }

@@ -1,9 +1,52 @@
 using System;
+using System.Globalization;
 using System.Linq.Expressions;
 using System.Reflection;
 
 namespace Infrastructure.Helpers
 {
+    public static class ReflectionHelper
+    {
+        /// <summary>
+        /// True when value can stand as a constant of the member's type (see ResolveValueAsExpression);
+        /// otherwise false, with the reason in silentException.
+        /// </summary>
+        public static bool ValidateIfValueIsTypeSafe(MemberExpression member, object value, ref Exception silentException)
+        {
+            try
+            {
+                ResolveValueAsExpression(member, value);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                silentException = new InvalidCastException("Value [" + value + "] does not fit " + member.Member.Name + " of type " + member.Type.Name + ".", ex);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// The value as a constant of exactly the member's type, so it can be compared with the
+        /// member: "12" becomes 12 for an int? member, an enum member's name or number its value.
+        /// A value that cannot be converted throws.
+        /// </summary>
+        public static ConstantExpression ResolveValueAsExpression(MemberExpression member, object value)
+        {
+            Type type = Nullable.GetUnderlyingType(member.Type) ?? member.Type;
+            object typed = value;
+            if (value != null && !type.IsInstanceOfType(value))
+            {
+                if (type.IsEnum)
+                    typed = value is string ? Enum.Parse(type, (string)value, true) : Enum.ToObject(type, value);
+                else if (type == typeof(Guid))
+                    typed = Guid.Parse(value.ToString());
+                else
+                    typed = Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
+            }
+            return Expression.Constant(typed, member.Type);
+        }
+    }
+
     public static class ReflectionHelper<T>
     {
         /// <summary>

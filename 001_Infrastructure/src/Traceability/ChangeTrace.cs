@@ -5,16 +5,16 @@ namespace Infrastructure.Traceability
 {
     public class ChangeTrace
     {        
-        public ChangeTrace(long ePkId, string propertyName, int entityType, string from, string to, ITraceable trace, string metadata = null)
+        public ChangeTrace(long key, string propertyName, int entityType, string oldValue, string newValue, ITraceable trace, string hint = null)
         {
-            EntityPkId = ePkId;
+            EntityPkId = key;
             PropertyName = propertyName;
             EntityType = entityType;
-            From = from != null ? from : "null";
-            To = to != null ? to : "null";
+            From = oldValue != null ? oldValue : "null";
+            To = newValue != null ? newValue : "null";
             Identity = trace.LastUpdatedBy;
             ModifiedTimeUTC = DateTimeHelper.IsUTC(trace.LastUpdatedOn) ? trace.LastUpdatedOn : DateTimeHelper.ConvertDateTimeKind(trace.LastUpdatedOn, DateTimeKind.Utc);
-            Metadata = metadata;
+            Metadata = hint;
         }
 
         public Int64? PkId { get; private set; }    

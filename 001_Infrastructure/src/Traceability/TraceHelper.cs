@@ -61,13 +61,14 @@ namespace Infrastructure.Traceability
             }
             return false;
         }
-        public static void SetTrace<T>(this T origin, ITraceable trace) where T : IPublicTraceable
+        public static T SetTrace<T>(this T origin, ITraceable trace) where T : IPublicTraceable
         {
             origin.CreatedBy = trace.CreatedBy;
             origin.CreatedOn = trace.CreatedOn;
 
             origin.LastUpdatedBy = trace.LastUpdatedBy;
             origin.LastUpdatedOn = trace.LastUpdatedOn;
+            return origin;
         }
     }
 }
