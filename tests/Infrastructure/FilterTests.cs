@@ -60,7 +60,6 @@ namespace Tests.Infrastructure
             Assert.True("desc".IsEqualTo(enSortDirection.Descending));
             Assert.False("asc".IsEqualTo(enSortDirection.Descending));
             Assert.False(((string)null).IsEqualTo(enSortDirection.desc));
-            Assert.Equal(new[] { enApp.JobPlus_Med, enApp.JobPlus_Med, enApp.MobilePlus }, new[] { "Med", "medical", "Mobility" }.Select(a => a.ToEnum<enApp>()).ToArray());
             Assert.Throws<ArgumentException>(() => "between".ToEnum<enFilterOperatorType>());
         }
     }

@@ -1,8 +1,7 @@
 namespace Infrastructure.AppSettings
 {
 	/// <summary>
-	/// The value 7 is not assigned to any member. The names after WebPortal are aliases: each
-	/// parses to the member it is set to (Med and Medical are both JobPlus_Med).
+	/// The value 7 is not assigned to any member.
 	/// </summary>
 	public enum enApp
 		{
@@ -21,12 +20,6 @@ namespace Infrastructure.AppSettings
 			MobilePlus = 14,
 			One = 15,
 			TailLift = 16,
-			WebPortal = 17,
-
-			Freight = FreightPlus_Main,
-			Courier = FreightPlus_Courier,
-			Med = JobPlus_Med,
-			Medical = JobPlus_Med,
-			Mobility = MobilePlus
+			WebPortal = 17
 		}
 }

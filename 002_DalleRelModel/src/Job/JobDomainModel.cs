@@ -135,12 +135,12 @@ namespace DalleRel.Model.Job
             Response extraValidation = new Response().AllGood();
             // Freight bookings of the BookingRequest format need a booking reference; other apps
             // and formats do not.
-            if (uContext.ResolveApp() == AppSettings.enApp.Freight && Format.Equals(JobTypeRDTO.FormatType.BookingRequest) && String.IsNullOrEmpty(BookingRef))
+            if (uContext.ResolveApp() == AppSettings.enApp.FreightPlus_Main && Format.Equals(JobTypeRDTO.FormatType.BookingRequest) && String.IsNullOrEmpty(BookingRef))
             {
                 extraValidation.AddError("Booking reference is required!");
             }
 
-            if (uContext.ResolveApp() == AppSettings.enApp.Med)
+            if (uContext.ResolveApp() == AppSettings.enApp.JobPlus_Med)
             {
                 // Med jobs must carry a freight context with a consignment number; a missing
                 // context is a programming error and throws rather than returning a validation
@@ -599,7 +599,7 @@ namespace DalleRel.Model.Job
         }
         private Response CanAddNewItem(IUserContextDM userContext)
         {
-            if (userContext.ResolveApp() == enApp.Courier || userContext.ResolveApp() == enApp.Med)
+            if (userContext.ResolveApp() == enApp.FreightPlus_Courier || userContext.ResolveApp() == enApp.JobPlus_Med)
             {
                 // Courier and Med allow at most 3 items and TailLift at most 2; other applications
                 // have no limit here.
@@ -719,7 +719,7 @@ namespace DalleRel.Model.Job
             // Courier and Med jobs also use it as the consignment number.
             BookingRef = request.OrderNo == null ? String.Empty : request.OrderNo.ToString();
 
-            if (userContext.ResolveApp() == enApp.Courier || userContext.ResolveApp() == enApp.Med)
+            if (userContext.ResolveApp() == enApp.FreightPlus_Courier || userContext.ResolveApp() == enApp.JobPlus_Med)
             {
                 ContextFreight = new JobContextFreightRDTO()
                 {
@@ -782,7 +782,7 @@ namespace DalleRel.Model.Job
             Direction = request.Direction;
             BookingRef = request.OrderNo == null ? string.Empty : request.OrderNo.ToString();
 
-            if (userContext.ResolveApp() == enApp.Courier || userContext.ResolveApp() == enApp.Med)
+            if (userContext.ResolveApp() == enApp.FreightPlus_Courier || userContext.ResolveApp() == enApp.JobPlus_Med)
             {
                 // Courier and Med contexts take addresses from the first manifest item; an empty
                 // JobItems list throws here.

@@ -147,7 +147,7 @@ namespace DalleRel.Model.Job
                 this.TimeRequired = request.LegTimeRequired;
             }
 
-            if (context.ResolveApp() == enApp.Medical)
+            if (context.ResolveApp() == enApp.JobPlus_Med)
             {
                 ReampContext(request.LegContextMed);
             }
@@ -251,7 +251,7 @@ namespace DalleRel.Model.Job
                 SetDateFinishBy(request.DateFinishBy, trace, fromFuncName);
             }
 
-            if (context.ResolveApp() == enApp.Medical)
+            if (context.ResolveApp() == enApp.JobPlus_Med)
             {
                 ReampContext(request.LegContextMed);
             }
@@ -1978,7 +1978,7 @@ namespace DalleRel.Model.Job
 
             // Medical app rule: a device may only update a leg still owned by the same fleet. A
             // mismatch means the leg was re-assigned, so the whole update is refused.
-            if (context.ResolveApp() == enApp.Medical
+            if (context.ResolveApp() == enApp.JobPlus_Med
                     && this.FleetNo != legMM.FleetNo)
             {
                 // The device's status is forced to Arrived before throwing. The caller's legMM
@@ -2060,7 +2060,7 @@ namespace DalleRel.Model.Job
                 this.Status = legMM.Status;
             }
 
-            if (context.ResolveApp() == enApp.Medical)
+            if (context.ResolveApp() == enApp.JobPlus_Med)
             {
                 StatusRDTO loadedStatus = statusRepo.GetByStatysType(enStatusType.LOADED);
 

@@ -44,7 +44,7 @@ namespace DalleRel.Model.Lookup
         { 
             // Store accounts are loaded only for the mobility app. Every other app gets a new
             // empty list, and nothing is cached for it.
-            if (userContext.ResolveApp() == Infrastructure.AppSettings.enApp.Mobility)
+            if (userContext.ResolveApp() == Infrastructure.AppSettings.enApp.MobilePlus)
             {
                 //Use special trick to get store information back to mobility platform
                 if (_storeAccounts == null || forceReload)

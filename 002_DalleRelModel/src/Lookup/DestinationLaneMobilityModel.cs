@@ -17,6 +17,6 @@ namespace DalleRel.Model.Lookup
         public string Dest { get; set; }
         public string CODE { get; set; } 
 
-        public DestinationLaneMobilityModel() : base((int)Infrastructure.AppSettings.enApp.Mobility) { }
+        public DestinationLaneMobilityModel() : base((int)Infrastructure.AppSettings.enApp.MobilePlus) { }
     }
 }

@@ -19,6 +19,6 @@ namespace DalleRel.Model.Lookup
         /// <summary>
         /// Lookups are sent only to the device, keyed by Guid, and belong to the mobility app.
         /// </summary>
-        public LookUpMM() : base((int)Infrastructure.AppSettings.enApp.Mobility) { }
+        public LookUpMM() : base((int)Infrastructure.AppSettings.enApp.MobilePlus) { }
     }
 }

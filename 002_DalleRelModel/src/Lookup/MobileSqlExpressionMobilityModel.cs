@@ -29,6 +29,6 @@ namespace DalleRel.Model.Lookup
         /// Sent only to the device and keyed by Guid. The device looks an expression up by Key, so
         /// each Key has to stay unique on the device.
         /// </summary>
-        public MobileSqlExpressionMobilityModel() : base((int)Infrastructure.AppSettings.enApp.Mobility) { }
+        public MobileSqlExpressionMobilityModel() : base((int)Infrastructure.AppSettings.enApp.MobilePlus) { }
     }
 }

@@ -58,10 +58,10 @@ namespace DalleRel.Model.Lookup
             else this.Stage = enMobilityStatusGroup.Other.ToString();
         }
 
-        public StatusMM() : base((int)Infrastructure.AppSettings.enApp.Mobility) { }
+        public StatusMM() : base((int)Infrastructure.AppSettings.enApp.MobilePlus) { }
 
         public StatusMM(StatusRDTO s)
-            : base((int)Infrastructure.AppSettings.enApp.Mobility)
+            : base((int)Infrastructure.AppSettings.enApp.MobilePlus)
         {
             this.PkID = s.PkId;
             this.Status = s.Name;

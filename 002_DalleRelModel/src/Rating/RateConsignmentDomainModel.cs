@@ -153,7 +153,7 @@ namespace DalleRel.Model.Rating
         /// </summary>
         public RateDomainModel(DalleRel.Model.Job.LegBaseDomainModel legTorate, DalleRel.Model.Job.ItemDM itemBase, DalleRel.Model.User.IUserContextDM context)
         {
-            if (context.ResolveApp() == Infrastructure.AppSettings.enApp.Mobility)
+            if (context.ResolveApp() == Infrastructure.AppSettings.enApp.MobilePlus)
             {
                 // The leg must carry KM, FleetType and Category custom attributes, and the item
                 // must carry Category. An empty KM becomes 0, and Convert.ToInt32 throws on
