@@ -79,9 +79,9 @@ namespace DalleRel.Model.Barcode
             else
             {
                 int itemno;
-                // Text that is not a number leaves ItemNo without a value.
+                // Text that is not a number throws.
                 if (int.TryParse(clientBarScan.ItemNo, out itemno)) ItemNo = itemno;
-                else new ArgumentException("Couldn't parse ItemNo for BarcodeScanEventMobilityModel with TransactionID:[" + clientBarScan.TransactionID +"]");
+                else throw new ArgumentException("Couldn't parse ItemNo for BarcodeScanEventMobilityModel with TransactionID:[" + clientBarScan.TransactionID +"]");
             }
             
             // The device sends its local GPS link as GUID text, and blank means no GPS.

@@ -93,6 +93,7 @@ namespace DalleRel.Model.Gps
         {
             Latitude = latitude;
             Longitude = longitude;
+            Altitude = altitude;
             Accuracy = accuracy;
             AltitudeAccuracy = altitudeAccuracy;
             SatelliteNo = satelliteNo;
@@ -176,7 +177,7 @@ namespace DalleRel.Model.Gps
                 resourceName: ResolveSourceName(identityType, gpsMDTO.CreatedBy),
                 latitude: gpsMDTO.Latitude,
                 longitude: gpsMDTO.Longitude,
-                altitude: gpsMDTO.Longitude,
+                altitude: gpsMDTO.Altitude,
                 accuracy: gpsMDTO.Accuracy,
                 altitudeAccuracy: gpsMDTO.AltitudeAccuracy,
                 satelliteNo: gpsMDTO.SatelliteNo,

@@ -146,7 +146,7 @@ namespace DalleRel.Model.Label
                 stringData.Append(delim);
                 stringData.Append(RemoveIllegalCharacters(Notes));
                 stringData.Append(delim);
-                // The last field has no trailing delimiter, so 34 fields give 33 separators.
+                // The last field has no trailing delimiter, so 35 fields give 34 separators.
                 stringData.Append(RemoveIllegalCharacters(QRCodeText));
 
                 string data = stringData.ToString();

@@ -48,7 +48,7 @@ namespace DalleRel.Model.Store.Orders
 
         /// <summary>
         /// Builds a new, unsaved line from a booking request, with audit fields copied from the
-        /// trace. The sequenceNumber argument is not stored; LineSeq comes from the request.
+        /// trace. LineSeq is the sequenceNumber the order gives the new line.
         /// </summary>
         public OrderLineDM(OrderBookingRequestDTO request, int sequenceNumber, IUnitOfWork uow, ITraceable trace)
         {
@@ -64,6 +64,7 @@ namespace DalleRel.Model.Store.Orders
             };
 
             UpdateFromOrderBookingRequest(request);
+            _orderLineData.LineSeq = sequenceNumber;
         }
 
         /// <summary>
