@@ -25,8 +25,8 @@ namespace DalleRel.Model {
         public enRecordSource CreatedSource { get; protected set; } = enRecordSource.WebAPI;
 
         /// <summary>
-        /// With the default of 5 allowed, an error is a retry while ErrorsCount is at most 5, so
-        /// six retries happen before a cancel; 0 makes every error fatal.
+        /// With the default of 5 allowed, an error is a retry while ErrorsCount is below 5, so
+        /// five retries happen before a cancel; 0 makes every error fatal.
         /// </summary>
         public MobilitySynchronisableModel(short defaultNumberOfErrorsAllowed = 5, bool mustBeDisposedOnFatalError = false) {
             _defaultErrorsNumber = defaultNumberOfErrorsAllowed;
@@ -129,8 +129,8 @@ namespace DalleRel.Model {
             ErrorsCount = ErrorsCount == null ? 0 : ErrorsCount;
 
             // A limit of 0 always cancels; otherwise the check runs before the increment, so
-            // ErrorsCount may reach the limit plus one.
-            if (ErrorsCount <= numberOfErrorsAllowed && numberOfErrorsAllowed != 0)
+            // ErrorsCount reaches the limit at most.
+            if (ErrorsCount < numberOfErrorsAllowed && numberOfErrorsAllowed != 0)
                 return true;
 
             return false;

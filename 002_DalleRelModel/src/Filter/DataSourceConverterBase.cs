@@ -200,62 +200,62 @@ namespace DalleRel.Model.Filter
                     DateTime beginningOfChecksOne = DateTime.Now.StartOfWeek(DayOfWeek.Monday);
                     DateTime endOfChecksOne = DateTime.Now.EndOfWeek(DayOfWeek.Sunday);
                     filter.Logic = enFilterLogicType.And.ToString();
-                    // The week, month and year cases use strict bounds on both sides. A value
-                    // exactly equal to either boundary does not match.
-                    filters.Add(new FilterDTO { Operator = enFilterOperatorType.GreaterThan.ToString(), Field = filter.Field, Value = beginningOfChecksOne });
-                    filters.Add(new FilterDTO { Operator = enFilterOperatorType.LessThan.ToString(), Field = filter.Field, Value = endOfChecksOne });
+                    // The week, month and year cases take both bounds inclusively, from the first
+                    // to the last tick of the period, so a value at midnight of its first day matches.
+                    filters.Add(new FilterDTO { Operator = enFilterOperatorType.GreaterThanOrEqual.ToString(), Field = filter.Field, Value = beginningOfChecksOne });
+                    filters.Add(new FilterDTO { Operator = enFilterOperatorType.LessThanOrEqual.ToString(), Field = filter.Field, Value = endOfChecksOne });
                     filter.Filters = filters;
                     break;
                 case enFilterOperatorType.LastWeek:
                     filter.Logic = enFilterLogicType.And.ToString();
-                    filters.Add(new FilterDTO { Operator = enFilterOperatorType.GreaterThan.ToString(), Field = filter.Field, Value = DateTime.Now.AddDays(-7).StartOfWeek(DayOfWeek.Monday) });
-                    filters.Add(new FilterDTO { Operator = enFilterOperatorType.LessThan.ToString(), Field = filter.Field, Value = DateTime.Now.AddDays(-7).EndOfWeek(DayOfWeek.Sunday) });
+                    filters.Add(new FilterDTO { Operator = enFilterOperatorType.GreaterThanOrEqual.ToString(), Field = filter.Field, Value = DateTime.Now.AddDays(-7).StartOfWeek(DayOfWeek.Monday) });
+                    filters.Add(new FilterDTO { Operator = enFilterOperatorType.LessThanOrEqual.ToString(), Field = filter.Field, Value = DateTime.Now.AddDays(-7).EndOfWeek(DayOfWeek.Sunday) });
                     filter.Filters = filters;
                     break;
                 case enFilterOperatorType.NextWeek:
                     filter.Logic = enFilterLogicType.And.ToString();
-                    filters.Add(new FilterDTO { Operator = enFilterOperatorType.GreaterThan.ToString(), Field = filter.Field, Value = DateTime.Now.AddDays(7).StartOfWeek(DayOfWeek.Monday) });
-                    filters.Add(new FilterDTO { Operator = enFilterOperatorType.LessThan.ToString(), Field = filter.Field, Value = DateTime.Now.AddDays(7).EndOfWeek(DayOfWeek.Sunday) });
+                    filters.Add(new FilterDTO { Operator = enFilterOperatorType.GreaterThanOrEqual.ToString(), Field = filter.Field, Value = DateTime.Now.AddDays(7).StartOfWeek(DayOfWeek.Monday) });
+                    filters.Add(new FilterDTO { Operator = enFilterOperatorType.LessThanOrEqual.ToString(), Field = filter.Field, Value = DateTime.Now.AddDays(7).EndOfWeek(DayOfWeek.Sunday) });
                     filter.Filters = filters;
                     break;
 
                 // Month
                 case enFilterOperatorType.ThisMonth:
                     filter.Logic = enFilterLogicType.And.ToString();
-                    filters.Add(new FilterDTO { Operator = enFilterOperatorType.GreaterThan.ToString(), Field = filter.Field, Value = DateTime.Now.StartOfMonth() });
-                    filters.Add(new FilterDTO { Operator = enFilterOperatorType.LessThan.ToString(), Field = filter.Field, Value = DateTime.Now.EndOfMonth() });
+                    filters.Add(new FilterDTO { Operator = enFilterOperatorType.GreaterThanOrEqual.ToString(), Field = filter.Field, Value = DateTime.Now.StartOfMonth() });
+                    filters.Add(new FilterDTO { Operator = enFilterOperatorType.LessThanOrEqual.ToString(), Field = filter.Field, Value = DateTime.Now.EndOfMonth() });
                     filter.Filters = filters;
                     break;
                 case enFilterOperatorType.LastMonth:
                     filter.Logic = enFilterLogicType.And.ToString();
-                    filters.Add(new FilterDTO { Operator = enFilterOperatorType.GreaterThan.ToString(), Field = filter.Field, Value = DateTime.Now.AddMonths(-1).StartOfMonth() });
-                    filters.Add(new FilterDTO { Operator = enFilterOperatorType.LessThan.ToString(), Field = filter.Field, Value = DateTime.Now.AddMonths(-1).EndOfMonth() });
+                    filters.Add(new FilterDTO { Operator = enFilterOperatorType.GreaterThanOrEqual.ToString(), Field = filter.Field, Value = DateTime.Now.AddMonths(-1).StartOfMonth() });
+                    filters.Add(new FilterDTO { Operator = enFilterOperatorType.LessThanOrEqual.ToString(), Field = filter.Field, Value = DateTime.Now.AddMonths(-1).EndOfMonth() });
                     filter.Filters = filters;
                     break;
                 case enFilterOperatorType.NextMonth:
                     filter.Logic = enFilterLogicType.And.ToString();
-                    filters.Add(new FilterDTO { Operator = enFilterOperatorType.GreaterThan.ToString(), Field = filter.Field, Value = DateTime.Now.AddMonths(1).StartOfMonth() });
-                    filters.Add(new FilterDTO { Operator = enFilterOperatorType.LessThan.ToString(), Field = filter.Field, Value = DateTime.Now.AddMonths(1).EndOfMonth() });
+                    filters.Add(new FilterDTO { Operator = enFilterOperatorType.GreaterThanOrEqual.ToString(), Field = filter.Field, Value = DateTime.Now.AddMonths(1).StartOfMonth() });
+                    filters.Add(new FilterDTO { Operator = enFilterOperatorType.LessThanOrEqual.ToString(), Field = filter.Field, Value = DateTime.Now.AddMonths(1).EndOfMonth() });
                     filter.Filters = filters;
                     break;
 
                 // Year
                 case enFilterOperatorType.ThisYear:
                     filter.Logic = enFilterLogicType.And.ToString();
-                    filters.Add(new FilterDTO { Operator = enFilterOperatorType.GreaterThan.ToString(), Field = filter.Field, Value = DateTime.Now.StartOfYear() });
-                    filters.Add(new FilterDTO { Operator = enFilterOperatorType.LessThan.ToString(), Field = filter.Field, Value = DateTime.Now.EndOfYear() });
+                    filters.Add(new FilterDTO { Operator = enFilterOperatorType.GreaterThanOrEqual.ToString(), Field = filter.Field, Value = DateTime.Now.StartOfYear() });
+                    filters.Add(new FilterDTO { Operator = enFilterOperatorType.LessThanOrEqual.ToString(), Field = filter.Field, Value = DateTime.Now.EndOfYear() });
                     filter.Filters = filters;
                     break;
                 case enFilterOperatorType.LastYear:
                     filter.Logic = enFilterLogicType.And.ToString();
-                    filters.Add(new FilterDTO { Operator = enFilterOperatorType.GreaterThan.ToString(), Field = filter.Field, Value = DateTime.Now.AddYears(-1).StartOfYear() });
-                    filters.Add(new FilterDTO { Operator = enFilterOperatorType.LessThan.ToString(), Field = filter.Field, Value = DateTime.Now.AddYears(-1).EndOfYear() });
+                    filters.Add(new FilterDTO { Operator = enFilterOperatorType.GreaterThanOrEqual.ToString(), Field = filter.Field, Value = DateTime.Now.AddYears(-1).StartOfYear() });
+                    filters.Add(new FilterDTO { Operator = enFilterOperatorType.LessThanOrEqual.ToString(), Field = filter.Field, Value = DateTime.Now.AddYears(-1).EndOfYear() });
                     filter.Filters = filters;
                     break;
                 case enFilterOperatorType.NextYear:
                     filter.Logic = enFilterLogicType.And.ToString();
-                    filters.Add(new FilterDTO { Operator = enFilterOperatorType.GreaterThan.ToString(), Field = filter.Field, Value = DateTime.Now.AddYears(1).StartOfYear() });
-                    filters.Add(new FilterDTO { Operator = enFilterOperatorType.LessThan.ToString(), Field = filter.Field, Value = DateTime.Now.AddYears(1).EndOfYear() });
+                    filters.Add(new FilterDTO { Operator = enFilterOperatorType.GreaterThanOrEqual.ToString(), Field = filter.Field, Value = DateTime.Now.AddYears(1).StartOfYear() });
+                    filters.Add(new FilterDTO { Operator = enFilterOperatorType.LessThanOrEqual.ToString(), Field = filter.Field, Value = DateTime.Now.AddYears(1).EndOfYear() });
                     filter.Filters = filters;
                     break;
                 default:
