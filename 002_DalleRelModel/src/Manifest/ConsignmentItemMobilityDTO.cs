@@ -11,9 +11,9 @@ namespace DalleRel.Model.Manifest
         public ConsignmentItemMobilityDTO() : base(5) { }
 
         /// <summary>
-        /// Dates are written with the given format, by default e.g. "2020-03-04 15:06:07" style.
+        /// Dates are written as mobility system dates, which ConsignmentItemDomainModel reads back.
         /// </summary>
-        public ConsignmentItemMobilityDTO(ConsignmentItemDomainModel domainInstance, string defaultDateTimeFormat = "yyyy-MM-dd HH:mm:ss") : base(5)
+        public ConsignmentItemMobilityDTO(ConsignmentItemDomainModel domainInstance) : base(5)
         {
             PkID = domainInstance.ConsignmentItemID;
             ConsignmentID = domainInstance.ConsignmentID;
@@ -37,9 +37,9 @@ namespace DalleRel.Model.Manifest
             StatusResult = domainInstance.StatusResult;
             StatusResultNotes = domainInstance.StatusResultNotes;
             LastUpdatedBy = domainInstance.LastUpdatedBy;
-            LastUpdatedOn = domainInstance.LastUpdatedOn.ToString(defaultDateTimeFormat);
+            LastUpdatedOn = ToMobilitySystemDateString(domainInstance.LastUpdatedOn);
             CreatedBy = domainInstance.CreatedBy;
-            CreatedOn = domainInstance.CreatedOn.ToString(defaultDateTimeFormat);
+            CreatedOn = ToMobilitySystemDateString(domainInstance.CreatedOn);
         }
 
         public long? ConsignmentID { get; set; }
