@@ -96,6 +96,7 @@ namespace DalleRel.Model.Contact
         protected sealed override void SetTrace(ITraceable datesOrigine)
         {
             contactData.SetTrace(datesOrigine);
+            base.SetTrace(datesOrigine);
         }
 
         /// <summary>
@@ -137,7 +138,7 @@ namespace DalleRel.Model.Contact
 
             var repo = _uow.CreateDomainRepository<IContactRepository>();
             if (PkId == null)
-                contactData.PkId = repo.AddAndSave(contactData);
+                base.PkId = contactData.PkId = repo.AddAndSave(contactData);
             else
                 repo.Update(Convert.ToInt32(PkId.Value), contactData);
 
@@ -167,6 +168,7 @@ namespace DalleRel.Model.Contact
             _uow = uow;
             var repo = uow.CreateDomainRepository<IContactRepository>();
             contactData = repo.Get(pkId);
+            base.PkId = contactData.PkId;
         }
 
         /// <summary>
