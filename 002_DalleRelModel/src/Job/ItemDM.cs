@@ -1075,8 +1075,8 @@ namespace DalleRel.Model.Job
             if (inDispatchGroup == null)
                 return Response.Bad($"Failed to progress with DropAtStore due to the {DomainConfiguration.Dispatch.StoreAccept.Details.FullName} configuration missing!");
 
-            // Only a live store-accept leg after the drop leg is reused. Otherwise a StoreDrop leg
-            // is created at the next number.
+            // Only a live store-accept leg after the drop leg is reused. Otherwise a ParkedAtStore
+            // leg is created at the next number.
             var nextStoreLeg = this.Legs.Where(l => l.LegNo > baseLeg.LegNo && l.IsStoreLeg && l.IsStoreAcceptLeg(inDispatchGroup.Value) && (l.IsLive)).FirstOrDefault();
 
             if (nextStoreLeg == null)
@@ -1087,7 +1087,7 @@ namespace DalleRel.Model.Job
                 // The new store leg starts as Posted. It copies the drop leg's on-board quantity
                 // and the item ConNote, and is dated at the trace creation time.
                 nextStoreLeg = new LegBaseDomainModel(null, JobID, this.PkId.Value, this.ItemNo, baseLeg.LegNo + 1, base._uow, storeEntry.Name, new Direction(store), trace,
-                       null, null, null, baseLeg.OnBoardQty, null, this.ConNote, enLegType.StoreDrop, trace.CreatedOn, null, inDispatchGroup.Value);
+                       null, null, null, baseLeg.OnBoardQty, null, this.ConNote, enLegType.ParkedAtStore, trace.CreatedOn, null, inDispatchGroup.Value);
 
                 result = ScheduleLeg(nextStoreLeg, trace, process, statusRepo: statusRepo);
 
@@ -1179,7 +1179,7 @@ namespace DalleRel.Model.Job
                     // unlike the one made in DropAtStore.
                     storeLeg = new LegBaseDomainModel( null, JobID, this.PkId.Value, this.ItemNo, baseLeg.LegNo + 1, base._uow, inStoreCheckedStatus.Name, new Direction(store), trace,
                         null, null, null, onBoardQty, null, ConNote ,
-                        enLegType.StoreDrop, trace.CreatedOn, userContext.Fleet, inDispatchGroup.Value);
+                        enLegType.ParkedAtStore, trace.CreatedOn, userContext.Fleet, inDispatchGroup.Value);
 
                     result = ScheduleLeg(storeLeg, trace, process, gpsPkid, statusRepo);
 
@@ -1600,6 +1600,7 @@ namespace DalleRel.Model.Job
 
         private void ReloadDgs()
         {
+            _dgs = _uow.CreateDomainRepository<IItemRepository>().Get(PkId.Value).Dgs;
         }
 
         /// <summary>

@@ -135,7 +135,7 @@ namespace DalleRel.Model.Job
             Response extraValidation = new Response().AllGood();
             // Freight bookings of the BookingRequest format need a booking reference; other apps
             // and formats do not.
-            if (uContext.ResolveApp() == AppSettings.enApp.FreightPlus_Main && Format.Equals(JobTypeRDTO.FormatType.BookingRequest) && String.IsNullOrEmpty(BookingRef))
+            if (uContext.ResolveApp() == AppSettings.enApp.FreightPlus_Main && Format.IsEqualTo(JobTypeRDTO.FormatType.BookingRequest) && String.IsNullOrEmpty(BookingRef))
             {
                 extraValidation.AddError("Booking reference is required!");
             }
@@ -608,7 +608,7 @@ namespace DalleRel.Model.Job
                     return Response.Bad("Cannot create more then 3 items!");
                 }
             }
-            if(userContext.ResolveApp() == enApp.TailLift && Items.Count > 2)
+            if(userContext.ResolveApp() == enApp.TailLift && Items.Count >= 2)
             {
                 return Response.Bad("Cannot create more then 2 items!");
             }
@@ -730,7 +730,7 @@ namespace DalleRel.Model.Job
                         PkId = dg.PkId,
                         Code = dg.Code,
                         Wgt = dg.Wgt
-                    }).ToList(),
+                    }).ToList() ?? new List<DGRecordRDTO>(),
                     RefNo = request.ContextFreight?.RefNo,
                     ToConsigneePkId = request.ToPkId,
                     FromConsigneePkId = request.FromPkId,
@@ -790,6 +790,7 @@ namespace DalleRel.Model.Job
                 ContextFreight = new JobContextFreightRDTO()
                 {
                     ConsNo = BookingRef,
+                    DgRecords = new List<DGRecordRDTO>(),
                     RefNo = request.ContextFreight?.RefNo,
                     ToConsigneePkId = firstLeg.ToConsigneeID == null ? null : (Int64?)firstLeg.ToConsigneeID,
                     FromConsigneePkId = firstLeg.FromConsigneeID == null ? null : (Int64?)firstLeg.FromConsigneeID,

@@ -2185,10 +2185,7 @@ namespace DalleRel.Model.Job
                                 Value = rate.FlagFall.ToString()
                             };
 
-                            // This entry is keyed "price2" while the branch below uses "Price2".
-                            // Dictionary keys are case-sensitive, so the two branches write
-                            // separate entries.
-                            CustomDataAttributes["price2"] = new AttributeRDTO()
+                            CustomDataAttributes["Price2"] = new AttributeRDTO()
                             {
                                 Name = "Price2",
 
