@@ -6,7 +6,9 @@ using System.Threading.Tasks;
 using System.Transactions;
 using Dallerel.Model.Data;
 using Dallerel.Model.Data.Base;
+using Dallerel.Model.Data.ChangeLog;
 using DalleRel.Model._Base;
+using Infrastructure.Traceability;
 using Moq;
 
 namespace Tests.Model
@@ -30,6 +32,16 @@ namespace Tests.Model
         public T CreateDomainRepository<T>() where T : class => Repo<T>().Object;
 
         public IRepository<T> CreateRepository<T>() where T : EntityBase => Repo<IRepository<T>>().Object;
+
+        /// <summary>
+        /// Collects the change history the models write through the change-log repository from now on.
+        /// </summary>
+        public List<ChangeTrace> RecordHistory()
+        {
+            var history = new List<ChangeTrace>();
+            Repo<IChangeLogRepository>().Setup(r => r.AddHistory(It.IsAny<IEnumerable<ChangeTrace>>())).Callback<IEnumerable<ChangeTrace>>(history.AddRange);
+            return history;
+        }
 
         public IEventBus DomainEventBus { get; private set; } = new CrossContextEventBus();
 

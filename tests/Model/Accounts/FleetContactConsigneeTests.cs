@@ -1,8 +1,6 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using Dallerel.Model.Data;
-using Dallerel.Model.Data.ChangeLog;
 using Dallerel.Model.Data.Consignee;
 using Dallerel.Model.Data.Contact;
 using Dallerel.Model.Data.DispatchMode;
@@ -14,7 +12,6 @@ using DalleRel.Model.Consignee;
 using DalleRel.Model.Contact;
 using DalleRel.Model.Fleet;
 using DalleRel.Model.User;
-using Infrastructure.Traceability;
 using Moq;
 using Xunit;
 
@@ -29,13 +26,6 @@ namespace Tests.Model.Accounts
             var user = new UserTicketDomainModel { UserType = type.ToString(), AccountImpersonating = impersonating };
             user.Authenticate(fleet, "Driver");
             return user;
-        }
-
-        private List<ChangeTrace> RecordHistory()
-        {
-            var history = new List<ChangeTrace>();
-            _uow.Repo<IChangeLogRepository>().Setup(r => r.AddHistory(It.IsAny<IEnumerable<ChangeTrace>>())).Callback<IEnumerable<ChangeTrace>>(h => history.AddRange(h));
-            return history;
         }
 
         [Fact]
@@ -83,7 +73,7 @@ namespace Tests.Model.Accounts
         {
             var stored = new ContactRDTO { PkId = 5, Account = "ACME", Contact = "Sam", Phone = "1" };
             _uow.Repo<IContactRepository>().Setup(r => r.Get(5)).Returns(stored);
-            var history = RecordHistory();
+            var history = _uow.RecordHistory();
 
             var contact = new ContactDM(5, _uow);
             var response = contact.Update(new ContactDTO { Account = "ACME", Contact = "Sam", Phone = "2" }, User(enUserType.BackOffice));
@@ -98,7 +88,7 @@ namespace Tests.Model.Accounts
         public void ContactIsAddedByBackOfficeOnlyAndNeedsAnAccount()
         {
             _uow.Repo<IContactRepository>().Setup(r => r.AddAndSave(It.IsAny<ContactRDTO>())).Returns(12);
-            var history = RecordHistory();
+            var history = _uow.RecordHistory();
 
             var contact = new ContactDM(_uow, User(enUserType.BackOffice), "Sam", "ACME", "1", null, "sam@acme", null);
             Assert.True(contact.SaveChanges().OK);

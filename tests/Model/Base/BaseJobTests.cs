@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
-using Dallerel.Model.Data.ChangeLog;
 using Dallerel.Model.Data.Item;
 using Dallerel.Model.Data.Leg;
 using Dallerel.Model.Data.Manifest;
@@ -139,15 +138,13 @@ namespace Tests.Model.Base
             Assert.True(nullQtyIsValidFor("JobPlus_Med"));
             Assert.Throws<InvalidOperationException>(() => Validator.TryValidateProperty(null, new ValidationContext(item) { MemberName = "Qty" }, null));
 
-            var logged = new List<string>();
-            uow.Repo<IChangeLogRepository>().Setup(r => r.AddHistory(It.IsAny<IEnumerable<ChangeTrace>>()))
-                .Callback<IEnumerable<ChangeTrace>>(h => logged.AddRange(h.Select(c => c.EntityPkId + " " + c.PropertyName + " " + c.To)));
+            var logged = uow.RecordHistory();
             item.AddHistory(new[] { new ChangeTrace(11, "Notes", item.EntityType, "", "fragile", new Trace("ann")) });
             item.SaveChanges();
             item.SaveChanges();
 
             uow.Repo<IItemRepository>().Verify(r => r.Update(11, It.IsAny<ItemRDTO>()), Times.Exactly(2));
-            Assert.Equal(new[] { "11 Notes fragile" }, logged);
+            Assert.Equal(new[] { "11 Notes fragile" }, logged.Select(c => c.EntityPkId + " " + c.PropertyName + " " + c.To));
         }
 
         [Fact]

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Dallerel.Model.Data.Attribute;
-using Dallerel.Model.Data.ChangeLog;
 using Dallerel.Model.Data.Extras;
 using Dallerel.Model.Data.Item;
 using Dallerel.Model.Data.JobLog;
@@ -33,8 +32,7 @@ namespace Tests.Model.Jobs
             stored.Extras.Add(new ExtraRDTO { ExtraPkId = 8, ExtraNo = (int)enExtraPublicType.PD });
             var uow = JobWorld.Stored(stored);
             uow.Repo<IServiceRepository>().Setup(r => r.GetAll(true)).Returns(new List<ServiceRDTO> { new ServiceRDTO { Code = "RD", Unit = "ea" } });
-            var history = new List<ChangeTrace>();
-            uow.Repo<IChangeLogRepository>().Setup(r => r.AddHistory(It.IsAny<IEnumerable<ChangeTrace>>())).Callback<IEnumerable<ChangeTrace>>(history.AddRange);
+            var history = uow.RecordHistory();
             var leg = new LegBaseDomainModel(stored, uow);
             var trace = new Trace("planner");
 
