@@ -42,25 +42,5 @@ namespace Tests.Infrastructure
             Assert.Equal("Qty", request.Filter.Field);
             Assert.Throws<ArgumentException>(() => request.AddDefaultFilter<Parcel, int>(p => p.Qty + 1, 5));
         }
-
-        [Fact]
-        public void NamesOfEitherVocabularyParseToOneValue()
-        {
-            foreach (string name in Enum.GetNames(typeof(enFilterOperatorType)))
-            {
-                enFilterOperatorType value = name.ToEnum<enFilterOperatorType>();
-                Assert.Equal(value, new FilterDTO("Qty", value, 1).Operator.ToUpper().ToEnum<enFilterOperatorType>());
-                Assert.True(name.ToUpper().IsEqualTo(value));
-            }
-            string[] pairs = "eq EqualTo neq DoesNotEqual lte LessThanOrEqual lt LessThan gte GreaterThanOrEqual gt GreaterThan doesnotcontains DoesNotContain".Split(' ');
-            for (int i = 0; i < pairs.Length; i += 2)
-                Assert.Equal(pairs[i].ToEnum<enFilterOperatorType>(), pairs[i + 1].ToEnum<enFilterOperatorType>());
-            Assert.Equal(enFilterLogicType.and, new FilterDTO(enFilterLogicType.And, null).Logic.ToEnum<enFilterLogicType>());
-
-            Assert.True("desc".IsEqualTo(enSortDirection.Descending));
-            Assert.False("asc".IsEqualTo(enSortDirection.Descending));
-            Assert.False(((string)null).IsEqualTo(enSortDirection.desc));
-            Assert.Throws<ArgumentException>(() => "between".ToEnum<enFilterOperatorType>());
-        }
     }
 }

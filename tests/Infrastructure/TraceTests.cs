@@ -78,6 +78,7 @@ namespace Tests.Infrastructure
             // A change the edit already carries is merged in, not recorded twice.
             stored.RunTracableUpdate(edited);
             Assert.Equal(new[] { "Notes", "Qty" }, stored.History.Select(c => c.PropertyName));
+            Assert.Equal(("keep dry", 2), (stored.Notes, stored.Qty));
 
             // Only the update stamps changed: no change.
             var stamped = new Parcel();

@@ -28,7 +28,10 @@ namespace Infrastructure.Traceability
                     {
                         var lastChange = modified.ChangesHistory.Where(ch => ch.PropertyName == propAllowed.Name && ch.To == differentV).FirstOrDefault();
                         if (lastChange != null)
-                            continue;//value is different, but it's already in trace history, continue to next property
+                        {
+                            ReflectionHelper<T>.SetValue(propAllowed, origin, modified);
+                            continue;//value is different, but it's already in trace history (merged below): copy it, continue to next property
+                        }
                     }
 
                     var originV = JsonHelper.SerializeObjectToJson(propAllowed.GetValue(origin, null));

@@ -84,7 +84,7 @@ namespace DalleRel.Model.Job
             }
         }
 
-        private List<DGRecordRDTO> _dgs;
+        private List<DGRecordRDTO> _dgs = new List<DGRecordRDTO>();
 
         #endregion
 

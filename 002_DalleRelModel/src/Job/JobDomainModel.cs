@@ -844,8 +844,10 @@ namespace DalleRel.Model.Job
             _jobType = jobRDTO.JobType;
             Branch = jobRDTO.Branch;
             DispatchGroup = jobRDTO.DispatchGroup;
+            Direction = jobRDTO.Direction;
             BookingRef = jobRDTO.BookingRef;
             ShipName = jobRDTO.ShipName;
+            VoyageNo = jobRDTO.VoyageNo;
             ReleaseNo = jobRDTO.ReleaseNo;
             Contact = jobRDTO.Contact;
             ContactID = jobRDTO.ContactID;
@@ -865,6 +867,10 @@ namespace DalleRel.Model.Job
                 Attributes = new Dictionary<string, AttributeRDTO>();
             }
             ContextFreight = jobRDTO.ContextFreight;
+            if (jobRDTO.ContextMed != null)
+            {
+                ContextMed = new JobMedContext(jobRDTO.ContextMed);
+            }
         }
         protected void MinConstructorBase(String accountCode, ITraceable trace, IUnitOfWork uow,
                                                  DateTime? pickupDate = null, 

@@ -2081,12 +2081,14 @@ namespace DalleRel.Model.Job
                         if (attributesFromRequest.ContainsKey(customDataKey))
                         {
                             // The change is recorded when the key is missing locally or its value
-                            // differs. The ChangeTrace and the assignment below index
-                            // CustomDataAttributes by this key, so a key absent here throws
-                            // KeyNotFoundException.
+                            // differs. A missing key is added first, with no value, so the change
+                            // is recorded from no value to the device's value.
                             if (!CustomDataAttributes.ContainsKey(customDataKey)
                                 || CustomDataAttributes[customDataKey].Value != attributesFromRequest[customDataKey].Value)
                             {
+                                if (!CustomDataAttributes.ContainsKey(customDataKey))
+                                    CustomDataAttributes[customDataKey] = new AttributeRDTO() { Name = customDataKey };
+
                                 changes.Add(new ChangeTrace(
                                     key: this.PkId.Value,
                                     propertyName: customDataKey,
@@ -2106,6 +2108,9 @@ namespace DalleRel.Model.Job
                             if (!CustomDataAttributes.ContainsKey(customDataKey)
                                 || CustomDataAttributes[customDataKey].Value != attributesFromRequest[customDataKey].Value)
                             {
+                                if (!CustomDataAttributes.ContainsKey(customDataKey))
+                                    CustomDataAttributes[customDataKey] = new AttributeRDTO() { Name = customDataKey };
+
                                 changes.Add(new ChangeTrace(
                                     key: this.PkId.Value,
                                     propertyName: customDataKey,
@@ -2125,6 +2130,9 @@ namespace DalleRel.Model.Job
                             if (!CustomDataAttributes.ContainsKey(customDataKey)
                                 || CustomDataAttributes[customDataKey].Value != attributesFromRequest[customDataKey].Value)
                             {
+                                if (!CustomDataAttributes.ContainsKey(customDataKey))
+                                    CustomDataAttributes[customDataKey] = new AttributeRDTO() { Name = customDataKey };
+
                                 changes.Add(new ChangeTrace(
                                     key: this.PkId.Value,
                                     propertyName: customDataKey,
@@ -2154,6 +2162,9 @@ namespace DalleRel.Model.Job
                             if (!CustomDataAttributes.ContainsKey(customDataKey)
                                 || CustomDataAttributes[customDataKey].Value != attributesFromRequest[customDataKey].Value)
                             {
+                                if (!CustomDataAttributes.ContainsKey(customDataKey))
+                                    CustomDataAttributes[customDataKey] = new AttributeRDTO() { Name = customDataKey };
+
                                 changes.Add(new ChangeTrace(
                                     key: this.PkId.Value,
                                     propertyName: customDataKey,

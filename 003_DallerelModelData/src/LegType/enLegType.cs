@@ -16,7 +16,6 @@ namespace Dallerel.Model.Data.LegType
         TransportCompleted = 8,
         TransportBRCopy = 9,
         StoreBRCopy = 10,
-        StoreDrop = 11,
         ParkedAtStore = 12
     }
 }

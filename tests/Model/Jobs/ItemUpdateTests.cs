@@ -68,5 +68,19 @@ namespace Tests.Model.Jobs
             dgs.Verify(r => r.RemoveFromItem(9), Times.Once());
             dgs.Verify(r => r.AddToItem(100, 1, "1993", "3"), Times.Once());
         }
+
+        [Fact]
+        public void A_newly_booked_item_takes_its_first_dangerous_goods_codes()
+        {
+            var uow = JobWorld.Create();
+            uow.Repo<IDGRepository>().Setup(r => r.FindAll(It.IsAny<Expression<Func<DGTypeRDTO, bool>>>())).Returns(new List<DGTypeRDTO> { new DGTypeRDTO { Code = "1993", Class = "3" } });
+            uow.Repo<IItemRepository>().Setup(r => r.Get(201)).Returns(new ItemRDTO { PkId = 201, Dgs = new List<DGRecordRDTO> { new DGRecordRDTO { PkId = 10, Code = "1993" } } });
+            var request = new JobBookingRequestDTO { Account = "ACME", JobType = "General", JobStatus = "Received", Qty = 1, ItemContextFp = new ItemContextFpDTO() };
+            ItemDM item = new JobDomainModel(request, JobWorld.User(enApp.FreightPlus_Courier), uow, out Response booked).Items.Single();
+
+            Assert.True(item.UpdateDGsState(new List<string> { "1993" }, JobWorld.User(enApp.FreightPlus_Courier)).OK);
+
+            uow.Repo<IDGRepository>().Verify(r => r.AddToItem(100, 1, "1993", "3"), Times.Once());
+        }
     }
 }

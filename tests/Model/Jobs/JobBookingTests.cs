@@ -75,6 +75,23 @@ namespace Tests.Model.Jobs
         }
 
         [Fact]
+        public void A_loaded_job_keeps_its_voyage_direction_and_med_context_through_a_save()
+        {
+            var uow = JobWorld.Stored();
+            JobRDTO stored = uow.Repo<IJobRepository>().Object.Get(100);
+            stored.VoyageNo = "V-88";
+            stored.Direction = "Export";
+            stored.ContextMed = new JobContextMedRDTO { Caller = "Ann" };
+
+            var job = new JobDomainModel(100, uow);
+            job.SetStatus(JobDomainModel.enJobStatus.InProgress, JobWorld.User(enApp.FreightPlus_Courier), new Trace("tester"));
+            job.SaveChanges();
+
+            Assert.Equal("Export", job.Direction);
+            uow.Repo<IJobRepository>().Verify(r => r.Update(It.Is<JobRDTO>(j => j.VoyageNo == "V-88" && j.Direction == "Export" && j.ContextMed.Caller == "Ann")));
+        }
+
+        [Fact]
         public void A_freight_booking_request_without_a_booking_reference_is_refused_before_anything_is_stored()
         {
             var uow = JobWorld.Create();

@@ -112,5 +112,17 @@ namespace Tests.Model.Jobs
 
             Assert.Equal(new[] { "KM=40", "Price2=0" }, leg.ToRDTO().CustomDataAttributes.Select(a => $"{a.Name}={a.Value}"));
         }
+
+        [Fact]
+        public void A_mobile_update_to_done_adds_the_km_a_leg_stored_without_attributes_lacks()
+        {
+            var (uow, stored) = LoadedLeg();
+            var leg = new LegBaseDomainModel(stored, uow);
+
+            leg.ResolveMobilityUpdate(DoneOnDevice(stored, uow, "17"), JobWorld.User(enApp.JobPlus_Med), uow.Repo<IStatusRepository>().Object, null);
+
+            Assert.Equal(("DONE", "17"), (leg.Status, leg.CustomDataAttributes["KM"].Value));
+            Assert.Contains(leg.ChangesHistory, c => c.PropertyName == "KM" && c.From == "null" && c.To == "17");
+        }
     }
 }
