@@ -28,9 +28,10 @@ namespace Tests.Data
         public void JobLogFindAllAndFindStatusLogsApplyEachFilter()
         {
             var repo = new InMemoryJobLogRepository();
-            repo.Add(new JobLogRDTO { LegId = 1, Status = "DONE", GpsId = 5, Truck = "T1" });
-            repo.Add(new JobLogRDTO { LegId = 1, Status = "DONE", GpsId = 0, Truck = "T2" });
-            repo.Add(new JobLogRDTO { LegId = 1, Status = "LOADED", GpsId = null, Truck = "T1" });
+            var nine = new DateTime(2024, 5, 1, 9, 0, 0);
+            repo.Add(new JobLogRDTO { LegId = 1, Status = "DONE", GpsId = 5, Truck = "T1", CreatedOn = nine });
+            repo.Add(new JobLogRDTO { LegId = 1, Status = "DONE", GpsId = 0, Truck = "T2", CreatedOn = nine.AddHours(1) });
+            repo.Add(new JobLogRDTO { LegId = 1, Status = "LOADED", GpsId = null, Truck = "T1", CreatedOn = nine.AddHours(2) });
             repo.Add(new JobLogRDTO { LegId = 2, Status = "DONE", GpsId = 7, Truck = "T1" });
 
             Assert.Equal(new long?[] { 1, 2, 4 }, repo.FindAll(l => l.Status == "DONE").Select(l => l.PkId));
@@ -38,6 +39,8 @@ namespace Tests.Data
             Assert.Equal(new long?[] { 1 }, repo.FindStatusLogs(1, true).Select(l => l.PkId));
             Assert.Equal(new long?[] { 1, 3 }, repo.FindStatusLogs(1, false, setBy: "T1").Select(l => l.PkId));
             Assert.Equal(new long?[] { 2 }, repo.FindStatusLogs(1, false, "DONE", setBy: "T2").Select(l => l.PkId));
+            Assert.Equal(new long?[] { 2 }, repo.FindStatusLogs(1, false, onlyTheOneBefore: nine.AddHours(1.5)).Select(l => l.PkId));
+            Assert.Equal(new long?[] { 1 }, repo.FindStatusLogs(1, false, onlyTheOneBefore: nine.AddHours(1.5), setBy: "T1").Select(l => l.PkId));
         }
 
         [Fact]

@@ -25,7 +25,8 @@ namespace Dallerel.Model.Data.JobLog
 
         /// <summary>
         /// Every optional filter is ANDed onto the leg match. An empty or whitespace setBy adds no
-        /// filter, but an empty status name still filters for an empty status.
+        /// filter, but an empty status name still filters for an empty status. With onlyTheOneBefore,
+        /// only the latest matching entry created before that time is returned.
         /// </summary>
         public virtual List<JobLogRDTO> FindStatusLogs(long legId, bool includeLocation, string spesificStatusName = null, DateTime? onlyTheOneBefore = null, string setBy = null)
         {
@@ -44,9 +45,7 @@ namespace Dallerel.Model.Data.JobLog
 
             if (onlyTheOneBefore.HasValue)
             {
-                // Matches CreatedOn exactly, not entries earlier than this time, so only a log
-                // stamped at that instant is returned.
-                query = query.Where(jl => jl.CreatedOn == onlyTheOneBefore.Value);
+                query = query.Where(jl => jl.CreatedOn < onlyTheOneBefore.Value);
             }
 
             if (!string.IsNullOrWhiteSpace(setBy))
@@ -55,7 +54,7 @@ namespace Dallerel.Model.Data.JobLog
                 query = query.Where(jl => jl.Truck == setBy);
             }
 
-            return query.ToList();
+            return (onlyTheOneBefore.HasValue ? query.OrderByDescending(jl => jl.CreatedOn).Take(1) : query).ToList();
         }
     }
 }
