@@ -94,6 +94,8 @@ namespace SpoolerPlus
             // Print blocks until the page has been handed to the spooler, so the caller can delete
             // the cached file straight after it returns.
             pd.Print();
+            pd.Dispose();
+            _currentImage.Dispose();
 
         }
     }

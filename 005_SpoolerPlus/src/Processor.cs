@@ -102,7 +102,17 @@ namespace SpoolerPlus
                     // Print the Message
                     if (!consumeButDontPrint)
                     {
-                        spooler.SpoolImage(bytes, f.Name);
+                        // A label that can't be printed is still removed below (and kept when
+                        // SavePayloads is on), so it doesn't block the files sorted after it.
+                        try
+                        {
+                            spooler.SpoolImage(bytes, f.Name);
+                        }
+                        catch (Exception ex)
+                        {
+                            _currentClassLogger.Log(LogLevel.Error, ex);
+                            _UIMessenger.Post(CrossThreadMessageType.Error, "Problem spooling [" + f.Name + "], it is removed from the cache, see the logs for details.");
+                        }
                     }
 
                     // If SavePayloads is configured, then move there...
@@ -234,12 +244,12 @@ namespace SpoolerPlus
                         /// Poll and cache messages
                         try
                         {
-                            // If this throws, howMany keeps the previous cycle's value. A nonzero
-                            // value would push the quiet-interval timer forward again.
+                            // If this throws, the count for this cycle is lost and taken as 0.
                             howMany = CacheAllQueueMessages(Qreader);
                         }
                         catch (Exception ex)
                         {
+                            howMany = 0;
                             _currentClassLogger.Log(LogLevel.Error, ex);
                             UIMessenger.Post(CrossThreadMessageType.Error, "Problem caching messages from the Service Bus, see the logs for details.");
                         }

@@ -89,13 +89,18 @@ namespace SpoolerPlus
                 }
                 else
                 {
-                    // Reads the whole body as a single block sized to the stream's length. This
-                    // assumes the stream reports its length and returns every byte in one Read.
+                    // Reads the whole body into a block sized to the stream's length, one Read
+                    // after another until it is full or the stream ends. This assumes the stream
+                    // reports its length.
                     using (Stream msgStream = m.GetBody<Stream>())
                     {
                         byte[] bytes;
                         bytes = new byte[msgStream.Length];
-                        msgStream.Read(bytes, 0, (int)msgStream.Length);
+                        int read = 0, last;
+                        while (read < bytes.Length && (last = msgStream.Read(bytes, read, bytes.Length - read)) > 0)
+                        {
+                            read += last;
+                        }
                         rtn.Body = bytes;
                         bytes = null;
                     };

@@ -30,6 +30,20 @@ namespace Tests.SpoolerPlus
         }
 
         [Fact]
+        public void ALabelThatCannotBePrintedIsDroppedAndTheNextOneStillPrints()
+        {
+            using (var run = new SpoolerRun("PrinterName", "PDF"))
+            {
+                SpoolerRun.Send(System.Text.Encoding.ASCII.GetBytes("not an image"), "MessageType", "Print_Label", "BodyFormat", "PNGFile", "FileName", "A-000.png");
+                SpoolerRun.SendLabel("B-001.png");
+                run.Start();
+
+                Assert.True(run.WaitFor(() => run.Posts.Contains("Info: Spooling [B-001.png] to printer [PDF]") && SpoolerRun.CachedFiles.Length == 0, 15), string.Join("\n", run.Posts));
+                Assert.Contains("Error: Problem spooling [A-000.png], it is removed from the cache, see the logs for details.", run.Posts);
+            }
+        }
+
+        [Fact]
         public void SavePayloadsKeepsATickStampedCopy()
         {
             using (var run = new SpoolerRun("SavePayloads", "true", "ConsumeButDontPrint", "true"))
