@@ -328,7 +328,7 @@ namespace DalleRel.Model.Job
             {
                 SetTrace(trace);
                 if (PkId != null)
-                    AddHistory("To InvDetails", fromInvDetails, newInvoiceDetails, process);
+                    AddHistory("To InvDetails", toInvDetails, newInvoiceDetails, process);
                 toInvDetails = newInvoiceDetails;
             }
         }

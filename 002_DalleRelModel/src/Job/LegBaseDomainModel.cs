@@ -236,11 +236,10 @@ namespace DalleRel.Model.Job
 
             this.SetIsFinal(false, trace);
 
-            // Both the booked date and the booked time take today's date at midnight, so
-            // TimeBooked carries no time of day.
+            // The booked date is today's date at midnight; the booked time keeps the time of day.
             DateBooked = DateTime.Now.Date;
 
-            TimeBooked = DateTime.Now.Date;
+            TimeBooked = DateTime.Now;
 
             DateRequired = request.DateRequired;
 
@@ -1347,9 +1346,10 @@ namespace DalleRel.Model.Job
                     Status = this.Status,
                 }.SetTrace(this);
 
-                // Newly added extras are not added to _extras, so a second active request for the
-                // same type within one call adds a duplicate.
-                repo.Add(newExtraRDTO);
+                // The new extra joins _extras with its id, so a second active request for the
+                // same type finds it instead of adding a duplicate.
+                newExtraRDTO.ExtraPkId = repo.Add(newExtraRDTO);
+                _extras.Add(newExtraRDTO);
 
                 this.AddHistory("Extras",
                                 string.Empty,

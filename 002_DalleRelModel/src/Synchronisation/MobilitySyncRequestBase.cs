@@ -79,15 +79,15 @@ namespace DalleRel.Model.Synchronisation
         }
 
         /// <summary>
-        /// Falls back to DateTime.Now, which is local time, not UTC like the stored sync dates,
-        /// when the request carries no start time.
+        /// Falls back to DateTime.UtcNow, UTC like the stored sync dates, when the request carries
+        /// no start time.
         /// </summary>
         [JsonIgnore]
         public DateTime SyncStartDateTime
         {
             get
             {
-                return MobilityHelpers.FromMobilitySystemDateAsNullable(syncStartDateTime) ?? DateTime.Now;
+                return MobilityHelpers.FromMobilitySystemDateAsNullable(syncStartDateTime) ?? DateTime.UtcNow;
             }
         }
     }

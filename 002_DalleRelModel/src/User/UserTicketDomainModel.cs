@@ -260,12 +260,9 @@ namespace DalleRel.Model.User
         public void Authenticate(string fleet, string role, string identity = null, string driver = null, List<string> OptionalFleets = null, List<FleetPoolMemebrshipDTO> fleetPoolMeberships = null)
         {
             if (OptionalFleets!=null) {
-            // MultipleFleets is only ever set to true here. A later call with one fleet leaves an
-            // earlier true in place. Fleets is replaced by any list passed, even an empty one.
-            if (OptionalFleets.Count > 1)
-            {
-                this.MultipleFleets = true;
-            }
+            // MultipleFleets follows the list passed. Fleets is replaced by any list passed, even
+            // an empty one.
+            this.MultipleFleets = OptionalFleets.Count > 1;
                 this.Fleets = OptionalFleets.ToArray();
             }
             // A null driver keeps any earlier Driver value. Null memberships likewise keep the
@@ -375,11 +372,10 @@ namespace DalleRel.Model.User
         {
             if (newLink == null) { throw new InvalidOperationException("New link cannot be null!"); }
 
-            // The link is stored before the origin check, so it stays assigned even when the next
-            // line throws.
+            // The origin is checked before the link is stored, so a refused link changes nothing.
+            if (!newLink.OrigineId.HasValue) { throw new InvalidOperationException("Origin id has not been set for  a base app" + newLink.BaseApp.ToString() + "]"); }
             this.OneActiveSubDomain = newLink;
 
-            if (!newLink.OrigineId.HasValue) { throw new InvalidOperationException("Origin id has not been set for  a base app" + newLink.BaseApp.ToString() + "]"); }
             this.UserOriginId = (int)newLink.OrigineId.Value;
 
             // An unvalidated link keeps the current Identity.

@@ -67,9 +67,8 @@ namespace DalleRel.Model._Common {
             consignorAddresString += string.IsNullOrEmpty(address2) || string.IsNullOrWhiteSpace(address2) ? string.Empty : string.IsNullOrEmpty(consignorAddresString) ? address2.Trim() : lineSeperator + address2.Trim();
             consignorAddresString += string.IsNullOrEmpty(address3) || string.IsNullOrWhiteSpace(address3) ? string.Empty : string.IsNullOrEmpty(consignorAddresString) ? address3.Trim() : lineSeperator + address3.Trim();
             if (!string.IsNullOrEmpty(country)) {
-                // The country is appended even when every address part is empty, giving a leading
-                // separator.
-                consignorAddresString += lineSeperator + country;
+                // The country alone takes no leading separator when every address part is empty.
+                consignorAddresString += string.IsNullOrEmpty(consignorAddresString) ? country : lineSeperator + country;
             }
 
             return consignorAddresString;

@@ -183,10 +183,6 @@ namespace DalleRel.Model.Store.Orders
 
             // The booking request also describes the first order line, which is added here.
             response = SaveLineFromOrderRequest(request, trace);
-
-            // This overwrites the result of SaveLineFromOrderRequest, so the out response is
-            // always Good.
-            response = Response.Good;
         }
     }
 }
