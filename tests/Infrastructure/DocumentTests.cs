@@ -48,15 +48,20 @@ namespace Tests.Infrastructure
             Assert.Null(BarcodeZxing.GetBarcodeImage("not digits", BarcodeZxing.BarcodeTypes.EAN_13, 300, 80));
         }
 
-        [Fact]
-        public void A14_DatamaxLabelsCarryTheRowAndTheSettings()
+        private static DataRow LabelRow()
         {
             var table = new DataTable();
             foreach (string column in ("LabelBarcodeCR CoCode CompanyName Contact Address1 Address2 Address3 Address4 Address5 ItemDescription DeliveryNotes " +
                                        "ConIDPartNumber TotalParts DestinationCode FlagTwoDay ServiceCode Cubic Weight CustProductCat LabelHumanCR SignatureIndicator").Split(' '))
                 table.Columns.Add(column);
-            DataRow row = table.Rows.Add("C1234", "A", "Acme Ltd", "Jo", "1 Quay St", "", "", "Auckland", "1010", "Pallet", "Call first",
-                                         "1", "2", "XAKL", "True", "Z1", "0.125", "12", "GEN", "C-1234", "0");
+            return table.Rows.Add("C1234", "A", "Acme Ltd", "Jo", "1 Quay St", "", "", "Auckland", "1010", "Pallet", "Call first",
+                                  "1", "2", "AKL", "True", "Z1", "0.125", "12", "GEN", "C-1234", "0");
+        }
+
+        [Fact]
+        public void A14_DatamaxLabelsCarryTheRowAndTheSettings()
+        {
+            DataRow row = LabelRow();
             var generator = new DatamaxLabelGenerator();
 
             string dmax1 = generator.WriteDMAX1(row, "CN-1", "25", "4", "10", "20", "12", "Carrier", "Customer", "555", null, false, true, false);
@@ -68,8 +73,29 @@ namespace Tests.Infrastructure
             Assert.Contains("492200209000330" + "1 of 2", dmax1);
             Assert.Contains("4922A3602200500 AKL ", dmax1);
             Assert.Equal(2, dmax1.Split(new[] { Environment.NewLine }, StringSplitOptions.None).Count(line => line == "E"));
-            Assert.Contains("\u0002ICPgfx0", dmax6);
-            Assert.EndsWith("\u0002xCGgfx0" + Environment.NewLine + "\u0002xCGgfx2" + Environment.NewLine + "\u0002zC" + Environment.NewLine, dmax6);
+            Assert.EndsWith("E" + Environment.NewLine + "\u0002zC" + Environment.NewLine, dmax6);
+        }
+
+        [Fact]
+        public void A14_DatamaxTextFieldsStartAtTheirFirstCharacter()
+        {
+            var generator = new DatamaxLabelGenerator();
+            foreach (string label in new[] { generator.WriteDMAX1(LabelRow(), "CN-1", "25", "4", "10", "20", "12", "Carrier", "Customer", "555", null, false, true, false),
+                                             generator.WriteDMAX6(LabelRow(), "CN-1", "25", "4", "10", "20", "12", "Carrier", "Customer", "555", null, false, true, false) })
+            {
+                Assert.Contains("491100100500455Call first", label);
+                Assert.Contains("0990Acme Ltd ", label);
+                Assert.Contains("494300209000428AKL", label);
+                Assert.Contains("4922A3602200500 AKL ", label);
+            }
+        }
+
+        [Fact]
+        public void A14_DatamaxSendsNoGraphicUploadWithoutItsData()
+        {
+            string dmax6 = new DatamaxLabelGenerator().WriteDMAX6(LabelRow(), "CN-1", "25", "4", "10", "20", "12", "Carrier", "Customer", "555", null, false, true, false);
+
+            Assert.DoesNotContain("\u0002ICP", dmax6);
         }
     }
 }

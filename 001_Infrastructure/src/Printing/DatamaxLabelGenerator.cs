@@ -69,8 +69,8 @@ namespace Infrastructure.Printing
             SB.Append("491100109000260" + r["ItemDescription"].ToString() + Environment.NewLine);
 
             // Delivery Notes
-            SB.Append("491100100500455" + SafeSubstring(r["DeliveryNotes"].ToString(), 1, 80) + Environment.NewLine);
-            SB.Append("491100100500480" + SafeSubstring(r["DeliveryNotes"].ToString(), 81, 160) + Environment.NewLine);
+            SB.Append("491100100500455" + SafeSubstring(r["DeliveryNotes"].ToString(), 0, 80) + Environment.NewLine);
+            SB.Append("491100100500480" + SafeSubstring(r["DeliveryNotes"].ToString(), 80, 160) + Environment.NewLine);
 
             // The "n of m" part count prints only when blnPrintItemQty is false.
             if (!blnPrintItemQty)
@@ -79,9 +79,9 @@ namespace Infrastructure.Printing
             }
 
             SB.Append("A5" + Environment.NewLine);
-            // Up to three characters from index 1, printed at the A5 size set just above until the
-            // A2 below.
-            SB.Append("494300209000428" + SafeSubstring(r["DestinationCode"].ToString(), 1, 3) + Environment.NewLine);
+            // Up to the first three characters, printed at the A5 size set just above until the A2
+            // below.
+            SB.Append("494300209000428" + SafeSubstring(r["DestinationCode"].ToString(), 0, 3) + Environment.NewLine);
 
             // Two day information
             if (!r.IsNull("FlagTwoDay"))
@@ -206,9 +206,8 @@ namespace Infrastructure.Printing
                 SB.Append("491100201300910NAME: (Please Write Clearly)" + Environment.NewLine);
             }
 
-            // Company name, a space and FormatAddress output, cut to at most 60 characters
-            // starting at index 1.
-            SB.Append("491100100900990" + SafeSubstring(r["CompanyName"].ToString() + " " + FormatAddress(r), 1, 60) + Environment.NewLine);
+            // Company name, a space and FormatAddress output, cut to at most 60 characters.
+            SB.Append("491100100900990" + SafeSubstring(r["CompanyName"].ToString() + " " + FormatAddress(r), 0, 60) + Environment.NewLine);
 
             // Two day information
             if (!r.IsNull("FlagTwoDay"))
@@ -250,7 +249,7 @@ namespace Infrastructure.Printing
                 // WriteDMAX6.
                 if (coCode == "A" || coCode == "B" || coCode == "D" || coCode == "G")
                 {
-                    SB.Append("4922A3602200500 " + SafeSubstring(r["DestinationCode"].ToString(), 1, 3) + " " + Environment.NewLine);
+                    SB.Append("4922A3602200500 " + SafeSubstring(r["DestinationCode"].ToString(), 0, 3) + " " + Environment.NewLine);
                 }
                 SB.Append("A2" + Environment.NewLine);
                 SB.Append("E" + Environment.NewLine); // End label here
@@ -270,8 +269,8 @@ namespace Infrastructure.Printing
 
         /// <summary>
         /// 300 dpi template. Takes the same row columns and flags as WriteDMAX1, uploads graphics
-        /// gfx0 and gfx1 ahead of the label, places them by name and deletes them after the last
-        /// label.
+        /// gfx0 and gfx1 that it has data for ahead of the label, places them by name and deletes
+        /// them after the last label.
         /// </summary>
         public string WriteDMAX6(DataRow r, string consNote, string PrintFeed,
             string PrinterSpeed, string PrinterYStart, string PrintXStart, string PrinterHeat,
@@ -281,12 +280,14 @@ namespace Infrastructure.Printing
             string ClientLogoFile = null;
             string tdfile = null;
             string logo = null;
-            bool errorTdFile = false;
+            // No graphic file is read for gfx0 and gfx2, so their uploads, placements and deletes
+            // are left out.
+            bool errorTdFile = tdfile == null;
             bool errorLogo = false;
             string strClient = string.Empty;
 
             // Any failure to open or read the logo sets errorLogo, which leaves out the gfx1
-            // upload and its delete at the end; the label is still built.
+            // upload, its placement and its delete at the end; the label is still built.
             try
             {
                 ClientLogoFile = string.Empty;
@@ -342,7 +343,10 @@ namespace Infrastructure.Printing
             // logo
             try
             {
-                SB.Append("1Y1100008000020gfx1" + Environment.NewLine);
+                if (!errorLogo)
+                {
+                    SB.Append("1Y1100008000020gfx1" + Environment.NewLine);
+                }
             }
             catch (Exception)
             {
@@ -378,8 +382,8 @@ namespace Infrastructure.Printing
             }
             SB.Append("491100109000220YOUR ORDER NO:" + Environment.NewLine);
             SB.Append("491100109000260" + r["ItemDescription"].ToString() + Environment.NewLine);
-            SB.Append("491100100500455" + SafeSubstring(r["DeliveryNotes"].ToString(), 1, 80) + Environment.NewLine);
-            SB.Append("491100100500480" + SafeSubstring(r["DeliveryNotes"].ToString(), 81, 160) + Environment.NewLine);
+            SB.Append("491100100500455" + SafeSubstring(r["DeliveryNotes"].ToString(), 0, 80) + Environment.NewLine);
+            SB.Append("491100100500480" + SafeSubstring(r["DeliveryNotes"].ToString(), 80, 160) + Environment.NewLine);
 
             if (!blnPrintItemQty)
             {
@@ -390,7 +394,7 @@ namespace Infrastructure.Printing
             SB.Append("4Wc44000003006322000020020" + r["LabelBarcodeCR"].ToString() + Environment.NewLine);
 
             SB.Append("A5" + Environment.NewLine);
-            SB.Append("494300209000428" + SafeSubstring(r["DestinationCode"].ToString(), 1, 3) + Environment.NewLine);
+            SB.Append("494300209000428" + SafeSubstring(r["DestinationCode"].ToString(), 0, 3) + Environment.NewLine);
 
             // Two day information
             if (!r.IsNull("FlagTwoDay"))
@@ -457,13 +461,13 @@ namespace Infrastructure.Printing
                 SB.Append("491100201300910NAME: (Please Write Clearly)" + Environment.NewLine);
             }
 
-            SB.Append("491100101100990" + SafeSubstring(r["CompanyName"].ToString() + " " + FormatAddress(r), 1, 60) + Environment.NewLine);
+            SB.Append("491100101100990" + SafeSubstring(r["CompanyName"].ToString() + " " + FormatAddress(r), 0, 60) + Environment.NewLine);
 
             // signature footer, page end
             SB.Append("E" + Environment.NewLine);
 
-            // The destination label uploads its own graphic as gfx2, which is placed twice for
-            // codes A, B and D.
+            // The destination label uploads its own graphic as gfx2 when it has its data, and then
+            // places it twice for codes A, B and D.
             if (blnPrintDestCodeLbl)
             {
                 SB.Append(Environment.NewLine); // Start second label
@@ -498,24 +502,33 @@ namespace Infrastructure.Printing
                     switch (r["CoCode"].ToString().Trim())
                     {
                         case "A":
-                            SB.Append("1Y1100000700150gfx2" + Environment.NewLine);
-                            SB.Append("1Y1100010500150gfx2" + Environment.NewLine);
+                            if (!errorTdFile)
+                            {
+                                SB.Append("1Y1100000700150gfx2" + Environment.NewLine);
+                                SB.Append("1Y1100010500150gfx2" + Environment.NewLine);
+                            }
                             SB.Append("A5" + Environment.NewLine);
-                            SB.Append("4922A3602200500 " + SafeSubstring(r["DestinationCode"].ToString(), 1, 3) + " " + Environment.NewLine);
+                            SB.Append("4922A3602200500 " + SafeSubstring(r["DestinationCode"].ToString(), 0, 3) + " " + Environment.NewLine);
                             SB.Append("A2" + Environment.NewLine);
                             break;
                         case "B":
-                            SB.Append("1Y1100000700150gfx2" + Environment.NewLine);
-                            SB.Append("1Y1100010500150gfx2" + Environment.NewLine);
+                            if (!errorTdFile)
+                            {
+                                SB.Append("1Y1100000700150gfx2" + Environment.NewLine);
+                                SB.Append("1Y1100010500150gfx2" + Environment.NewLine);
+                            }
                             SB.Append("A2" + Environment.NewLine);
-                            SB.Append("4922A3602200500 " + SafeSubstring(r["DestinationCode"].ToString(), 1, 3) + " " + Environment.NewLine);
+                            SB.Append("4922A3602200500 " + SafeSubstring(r["DestinationCode"].ToString(), 0, 3) + " " + Environment.NewLine);
                             SB.Append("A2" + Environment.NewLine);
                             break;
                         case "D":
-                            SB.Append("1Y1100000700150gfx2" + Environment.NewLine);
-                            SB.Append("1Y1100010500150gfx2" + Environment.NewLine);
+                            if (!errorTdFile)
+                            {
+                                SB.Append("1Y1100000700150gfx2" + Environment.NewLine);
+                                SB.Append("1Y1100010500150gfx2" + Environment.NewLine);
+                            }
                             SB.Append("A2" + Environment.NewLine);
-                            SB.Append("4922A3602200500 " + SafeSubstring(r["DestinationCode"].ToString(), 1, 3) + " " + Environment.NewLine);
+                            SB.Append("4922A3602200500 " + SafeSubstring(r["DestinationCode"].ToString(), 0, 3) + " " + Environment.NewLine);
                             SB.Append("A2" + Environment.NewLine);
                             break;
                     }
@@ -528,7 +541,7 @@ namespace Infrastructure.Printing
                 SB.Append("E" + Environment.NewLine); // End label here
             }
 
-            // gfx0 and gfx1 are deleted only when their upload was written above.
+            // gfx0, gfx1 and gfx2 are deleted only when their upload was written above.
             if (!errorTdFile)
             {
                 SB.Append("\u0002xCGgfx0" + Environment.NewLine);
@@ -539,7 +552,7 @@ namespace Infrastructure.Printing
                 SB.Append("\u0002xCGgfx1" + Environment.NewLine);
             }
 
-            if (!blnPrintDestCodeLbl)
+            if (blnPrintDestCodeLbl && !errorTdFile)
             {
                 SB.Append("\u0002xCGgfx2" + Environment.NewLine);
             }
