@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Xml;
@@ -25,6 +27,20 @@ namespace Tests.Infrastructure
             Assert.Equal(secret, Encryption.DecryptHex(Encryption.EncryptHex(secret), null));
             Assert.Equal(secret, Encryption.Decode_VB6(Encryption.Encode_VB6(secret, 7), 7));
             Assert.Equal(string.Empty, Encryption.Encrypt(null));
+        }
+
+        [Fact]
+        public void A7_VB6EncodingRoundTripsLongAndAccentedText()
+        {
+            string text = string.Concat(Enumerable.Repeat("Fleet 42 | Kia ora ä ", 10));
+
+            Assert.Equal(text, Encryption.Decode_VB6(Encryption.Encode_VB6(text, 7), 7));
+        }
+
+        [Fact]
+        public void A7_EncryptHexRefusesTextItsTwoDigitGroupsCannotCarry()
+        {
+            Assert.Throws<ArgumentException>(() => Encryption.EncryptHex("Mātene"));
         }
 
         [Fact]
@@ -54,6 +70,18 @@ namespace Tests.Infrastructure
         }
 
         [Fact]
+        public void A9_ValidationsOnTwoThreadsKeepTheirOwnResult()
+        {
+            const string xsd = "<xs:schema xmlns:xs='http://www.w3.org/2001/XMLSchema'><xs:element name='job'/></xs:schema>";
+            Func<string, bool> validate = xml => new XMLValidator().Validate(xml, XmlSchema.Read(new StringReader(xsd), null));
+
+            var invalid = System.Threading.Tasks.Task.Run(() => Enumerable.Range(0, 300).Count(i => validate("<leg/>")));
+            int validRejected = Enumerable.Range(0, 300).Count(i => !validate("<job/>"));
+
+            Assert.Equal((0, 0), (validRejected, invalid.Result));
+        }
+
+        [Fact]
         public void A10_SettingsComeFromTheHostsConfiguration()
         {
             Assert.Equal("AppConfig_SuperUser", AppSettings.AppConfig.SuperUser.ToString());
@@ -65,6 +93,12 @@ namespace Tests.Infrastructure
             Assert.Equal("Web_API user[42] has no web access granted.", AppMsg.UserService.LocaliseUser.NoWebAccessMessage(enApp.Web_API, 42));
             Assert.Matches(RegExValidationStrings.DallerelInternalLeg, "Leg 1234-1-2");
             Assert.Matches(RegExValidationStrings.VIN_Exact, "JTDKB20U093123456");
+        }
+
+        [Fact]
+        public void A10_AustralianShortDateIsDayFirst()
+        {
+            Assert.Equal("05/03/24", new DateTime(2024, 3, 5).ToString(AppPara.DateFormat_AU_Short, CultureInfo.InvariantCulture));
         }
 
         [Fact]

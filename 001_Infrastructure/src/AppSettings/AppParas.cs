@@ -179,9 +179,9 @@ namespace Infrastructure.AppSettings
         //3.dd refers to 2 digits day format
         public static string DateFormat = @"yyyy-MM-dd";
         /// <summary>
-        /// Month first despite the name, e.g. 5 March 2024 prints as 03/05/24.
+        /// Day first, e.g. 5 March 2024 prints as 05/03/24.
         /// </summary>
-        public static string DateFormat_AU_Short = @"MM/dd/yy";
+        public static string DateFormat_AU_Short = @"dd/MM/yy";
         /// <summary>
         /// Built from the fields above at type load, giving "yyyy-MM-dd HH:mm:ss"; changing
         /// DateFormat later does not update this.
@@ -190,9 +190,9 @@ namespace Infrastructure.AppSettings
         public static string DateTimeGMT = DateFormat + " " + TimeFormat + " " + GMTZone;
         public static string TimeShortFormat = "HH:mm";
         /// <summary>
-        /// HH with tt gives 24-hour time plus AM or PM, e.g. 14:30 PM.
+        /// 12-hour time plus AM or PM, e.g. 02:30 PM.
         /// </summary>
-        public static string TimeShortTtFormat = "HH:mm tt";
+        public static string TimeShortTtFormat = "hh:mm tt";
 
         /// <summary>
         /// Same output as ISO8601, with separators quoted so culture settings cannot change them.

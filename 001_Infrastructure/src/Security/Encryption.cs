@@ -23,8 +23,11 @@ namespace Infrastructure.Security
         {
             string encrypted = Encrypt(value);
             StringBuilder builder = new StringBuilder();
-            for (int i = 0; i < value.Length; i++)
+            for (int i = 0; i < encrypted.Length; i++)
             {
+                // DecryptHex reads two digits a character, so codes above FF cannot be carried.
+                if (encrypted[i] > 0xFF)
+                    throw new ArgumentException("EncryptHex takes only characters up to code 255.", "value");
                 builder.Append(Convert.ToInt32(encrypted[i]).ToString("X").PadRight(2));
             }
             return builder.ToString();
@@ -56,7 +59,8 @@ namespace Infrastructure.Security
             for (int m = 0; m < s.Length; m++)
             {
                 char c = s[m];
-                var stren = (Strings.Asc(c) + strength + i);
+                // Wrapped to 0-255, the codes Chr takes on a single-byte code page.
+                var stren = (Strings.Asc(c) + strength + i) % 256;
                 result = result + Strings.Chr(stren);
                 i++;
             }
@@ -71,7 +75,7 @@ namespace Infrastructure.Security
             for (int m = 0; m < s.Length; m++)
             {
                 char c = s[m];
-                var stren = (Strings.Asc(c) - strength - i);
+                var stren = ((Strings.Asc(c) - strength - i) % 256 + 256) % 256;
                 result = result + Strings.Chr(stren);
                 i++;
             }

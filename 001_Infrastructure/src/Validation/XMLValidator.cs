@@ -7,7 +7,10 @@ namespace Infrastructure.Validation
 {
     public class XMLValidator
     {
+        // One count per thread: the static handler fires on the thread that runs Validate.
+        [System.ThreadStatic]
         private static int ErrorCount = 0;
+        [System.ThreadStatic]
         private static string ErrorMessage = string.Empty;
         private string _validationErrors = string.Empty;
 
