@@ -32,8 +32,10 @@ namespace Infrastructure.BarcodeLib
                 writer.Options = options;
                 Type imageRendererType = typeof(BitmapRenderer);
                 writer.Renderer = (IBarcodeRenderer<Bitmap>)Activator.CreateInstance(imageRendererType);
-                var bitmap = writer.Write(value);
-                return ImageToByte(bitmap);
+                using (var bitmap = writer.Write(value))
+                {
+                    return ImageToByte(bitmap);
+                }
             }
             catch
             {

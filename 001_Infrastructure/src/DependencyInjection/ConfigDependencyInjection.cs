@@ -21,9 +21,11 @@ namespace Infrastructure.DependencyInjection
         public static UnityDependencyInjector<T> ServiceContainer<T>(string app, string domain)
         {
             // Tries the app-plus-domain entry first, e.g. T named OrderService with app "WMS" and
-            // domain "AU" looks up "uc_OrderService_WMS_AU", then "uc_OrderService_WMS".
+            // domain "AU" looks up "uc_OrderService_WMS_AU", then "uc_OrderService_WMS". Only a
+            // missing domain entry falls back; one that fails to load throws.
             string configName = "uc_" + typeof(T).Name + "_" + app + "_" + domain;
-            var container = Container<T>(configName, true);
+            var unitySection = ConfigurationManager.GetSection("unity") as UnityConfigurationSection;
+            var container = Container<T>(configName, unitySection == null || !unitySection.Containers.Any(c => c.Name == configName));
             if (container == null)
             {
                 configName = "uc_" + typeof(T).Name + "_" + app;

@@ -56,7 +56,15 @@ namespace Infrastructure.Email
                 // it is used only as the SendAsync user state.
                 string timeStamp = DateTime.Now.Year.ToString() + DateTime.Now.Month.ToString() + DateTime.Now.Day.ToString() + DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString() + DateTime.Now.Millisecond.ToString();
                 // SendAsync returns before delivery, so sending errors do not reach the catch
-                // below.
+                // below; they are logged when the send completes, and the message and client are
+                // released then.
+                smptClient.SendCompleted += (sender, e) =>
+                {
+                    if (e.Error != null)
+                        Log4NetLogger.Error(e.Error);
+                    Mail.Dispose();
+                    smptClient.Dispose();
+                };
                 smptClient.SendAsync(Mail, timeStamp);
             }
             catch (Exception ex)

@@ -205,8 +205,8 @@ namespace Infrastructure.Exchange
     }
 
     /// <summary>
-    /// Typed response; Data hides the base Data, so the base property keeps its own empty list
-    /// unless set separately.
+    /// Typed response; Data hides the base Data, and setting it sets the base Data too, so readers
+    /// through the base type or IFilteredResponse see the same rows.
     /// </summary>
     public class FilteredResponseDTO<T> : FilteredResponseDTO, IFilteredResponse
     {
@@ -227,7 +227,8 @@ namespace Infrastructure.Exchange
         /// <summary>
         /// data list of type specified
         /// </summary>
-        public new IEnumerable<T> Data { get; set; }
+        public new IEnumerable<T> Data { get { return _data; } set { _data = value; base.Data = value; } }
+        private IEnumerable<T> _data;
 
         /// <summary>
         /// used for stong type to DTO mapping
