@@ -64,9 +64,9 @@ namespace DalleRel.Model {
             var context = new ValidationContext(this, null, items); 
             var errors = new List<ValidationResult>();
 
-            // Only attribute-level rules run here, since the validateAllProperties argument is
-            // left at its default of false.
-            if (!Validator.TryValidateObject(this, context, errors)) {
+            // Every property attribute runs here (required, length, range, pattern), since the
+            // validateAllProperties argument is true.
+            if (!Validator.TryValidateObject(this, context, errors, true)) {
                 var response = new Response();
                 foreach (var e in errors) {
                     response.AddError(e.ErrorMessage);

@@ -30,7 +30,7 @@ namespace DalleRel.Model.Attribute
         public string[] AppName { get; set; }
 
         /// <summary>
-        /// With no AppName, nothing is checked and the result is success. With AppName set, the
+        /// With no AppName, the required check always runs. With AppName set, the
         /// context must hold the app name under Constants.Validation.AppnNameRequiredDataKey, or
         /// this throws. The required check then runs only for a listed app, and every other app
         /// gets success.
@@ -44,6 +44,7 @@ namespace DalleRel.Model.Attribute
                 // The match is an exact, case-sensitive comparison against the item's ToString().
                 if (AppName.Contains(validationContext.Items[Constants.Validation.AppnNameRequiredDataKey].ToString())) return base.IsValid(value, validationContext);
             }
+            else return base.IsValid(value, validationContext);
 
             return ValidationResult.Success;
         }

@@ -151,7 +151,7 @@ namespace DalleRel.Model.Filter
                     else
                         orderedQuery = orderedQuery.ThenBy(curSort);
                 }
-                query = orderedQuery;
+                query = orderedQuery ?? query;
             }
 
             // Total is counted after filtering but before Skip/Take, so it is the full match count

@@ -17,7 +17,7 @@ namespace DalleRel.Model.Fleet
         public enum BasisOptions{ Km, Hrs};
         public override int EntityType
         {
-            get { return 130; }
+            get { return (int)DalleRel.Model._Base.enDomaiModels.Fleet; }
         }
 
         public Guid GUID { get; private set; }
@@ -87,6 +87,7 @@ namespace DalleRel.Model.Fleet
             Responses.Response resp = Responses.Response.Good;
             SetBranch(data.Branch, trace, process);
             SetRole(data.Role, trace, process);
+            SetFleetType(data.FleetType, trace, process);
 
             SetDescription(data.Description, trace, process);
             SetCategory(data.Category, trace, process);
@@ -153,6 +154,17 @@ namespace DalleRel.Model.Fleet
                 if (PkId.HasValue)
                     AddHistory("Role", Role, newRole, process);
                 Role = newRole;
+            }
+            return;
+        }
+        private void SetFleetType(string newFleetType, ITraceable trace, string process = null)
+        {
+            if (FleetType != newFleetType)
+            {
+                SetTrace(trace);
+                if (PkId.HasValue)
+                    AddHistory("FleetType", FleetType, newFleetType, process);
+                FleetType = newFleetType;
             }
             return;
         }

@@ -10,19 +10,19 @@ namespace DalleRel.Model._Common {
         public decimal? Length {get; private set;}
 
         /// <summary>
-        /// Null plus a value gives null, so a null field on either side clears the total. Height,
-        /// Width and Length are left unchanged.
+        /// A null field in the given measurements counts as 0, so the total keeps its amount.
+        /// Height, Width and Length are left unchanged.
         /// </summary>
         public void AddMeasurements(IMeasurement measurements) {
-            Weight = Weight + measurements.Weight;
-            Cubic = Cubic + measurements.Cubic;
-            Qty = Qty + measurements.Qty;
+            Weight = Weight + (measurements.Weight ?? 0);
+            Cubic = Cubic + (measurements.Cubic ?? 0);
+            Qty = Qty + (measurements.Qty ?? 0);
         }
         
         public void SubstructMeasurements(IMeasurement measurements) {
-            Weight = Weight - measurements.Weight;
-            Cubic = Cubic - measurements.Cubic;
-            Qty = Qty - measurements.Qty;
+            Weight = Weight - (measurements.Weight ?? 0);
+            Cubic = Cubic - (measurements.Cubic ?? 0);
+            Qty = Qty - (measurements.Qty ?? 0);
         }
 
         /// <summary>

@@ -46,6 +46,19 @@ namespace Tests.Model.Accounts
         }
 
         [Fact]
+        public void FleetTakesItsTypeWhenCreatedAndUpdated()
+        {
+            FleetRDTO saved = null;
+            _uow.Repo<IResourceRepository>().Setup(r => r.Save(It.IsAny<FleetRDTO>())).Callback<FleetRDTO>(f => saved = f);
+
+            var fleet = new FleetDM(new FleetDTO { Number = "F10", FleetType = "Hoist" }, _uow, User(enUserType.BackOffice), out var response);
+            fleet.SaveChanges();
+            fleet.UpdateData(new FleetDTO { FleetType = "Crane" }, User(enUserType.BackOffice));
+
+            Assert.Equal(new[] { "Hoist", "Crane" }, new[] { saved.FleetType, fleet.ToDTO().FleetType });
+        }
+
+        [Fact]
         public void FleetRefusesATakenOrBlankNumberAndStopsAtABadDispatchModeOrBasis()
         {
             _uow.Repo<IResourceRepository>().Setup(r => r.FindFleetByNumber("F10")).Returns(new FleetRDTO());

@@ -3,6 +3,7 @@ using System.Linq;
 using Dallerel.Model.Data.Attribute;
 using DalleRel.Model._Common;
 using DalleRel.Model.Manifest;
+using Moq;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -32,6 +33,18 @@ namespace Tests.Model.Accounts
 
             Assert.Equal(new decimal?[] { 11.34m, 1.5m, 3m }, new[] { dto.Weight, dto.Cubic, dto.Qty });
             Assert.Equal("bob", manifest.LastUpdatedBy);
+        }
+
+        [Fact]
+        public void AMissingMeasureLeavesTheRunningTotals()
+        {
+            var manifest = Manifest();
+
+            manifest.AddMeasurements(Mock.Of<IMeasurement>(m => m.Weight == 2m), "ann");
+            manifest.SubstructMeasurements(Mock.Of<IMeasurement>(m => m.Qty == 1m), "bob");
+            var dto = manifest.ToDTOForFilteredResponse();
+
+            Assert.Equal(new decimal?[] { 12m, 1m, 1m }, new[] { dto.Weight, dto.Cubic, dto.Qty });
         }
 
         [Fact]

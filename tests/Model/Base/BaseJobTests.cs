@@ -61,6 +61,16 @@ namespace Tests.Model.Base
             Assert.Equal(new long[] { 4 }, page.Data.Select(l => l.JobID));
         }
 
+        [Fact]
+        public void B1_AnEmptySortListCountsAndReturnsEveryRow()
+        {
+            var legs = new List<LegFlatDTO> { new LegFlatDTO { JobID = 1 }, new LegFlatDTO { JobID = 2 } };
+
+            FilteredResponseDTO<LegFlatDTO> page = legs.AsQueryable().ToDataSourceResponse(new FilteredRequestDTO { Sort = new SortDTO[0] });
+
+            Assert.Equal((2, 2), (page.Total, page.Data.Count()));
+        }
+
         private class GridLeg
         {
             public string Reference { get; set; }
@@ -147,6 +157,25 @@ namespace Tests.Model.Base
             Assert.Equal(new[] { "11 Notes fragile" }, logged.Select(c => c.EntityPkId + " " + c.PropertyName + " " + c.To));
         }
 
+        private class Coded : DalleRel.Model.DomainModelBase
+        {
+            [DalleRel.Model.Attribute.RequiredInAContext]
+            public string Name { get; set; } = "N";
+
+            [StringLength(3)]
+            public string Code { get; set; }
+
+            public Response Check() => ValidateState();
+        }
+
+        [Fact]
+        public void B5_ARequiredFieldForEveryAppAndALengthRuleAreChecked()
+        {
+            Assert.True(new Coded { Code = "ABC" }.Check().OK);
+            Assert.False(new Coded { Name = null }.Check().OK);
+            Assert.False(new Coded { Code = "ABCD" }.Check().OK);
+        }
+
         [Fact]
         public void B6_SyncErrorsRetryUpToTheLimitThenCancel()
         {
@@ -173,6 +202,14 @@ namespace Tests.Model.Base
             var details = new AppDetailsDomainModel { Preferences = new List<PreferencesDM> { new PreferencesDM { Type = "ThemePreferences", Key = "Theme", Value = ThemeDM.DefaultDarkThemeName } } };
             Assert.Equal("SpDefaultDark", details.FindPreference(new ProfileAppSetting(AppSettings.enProfileSettingsType.ThemePreferences, "Theme")));
             Assert.Equal("", details.FindPreference(new ProfileAppSetting(AppSettings.enProfileSettingsType.GridPreferences, "Theme")));
+        }
+
+        [Fact]
+        public void B31_EachDomainModelIsNamedAsItself()
+        {
+            var models = new[] { enDomaiModels.Fleet, enDomaiModels.Contact, enDomaiModels.GPS, enDomaiModels.Consignee };
+
+            Assert.Equal(new[] { "Fleet", "Contact", "GPS", "Consignee" }, models.Select(m => m.ToString()));
         }
     }
 }
