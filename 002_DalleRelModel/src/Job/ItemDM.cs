@@ -570,7 +570,7 @@ namespace DalleRel.Model.Job
                     ContextFp.Loscam = request.ItemContextFp.Loscam;
                 }
 
-                request.ItemContextFp.ChargeType = request.ItemContextFp.ChargeType;
+                ContextFp.ChargeType = request.ItemContextFp.ChargeType;
                 
             }
             else if (userContext.ResolveApp() == AppSettings.enApp.JobPlus_Med)
@@ -657,7 +657,7 @@ namespace DalleRel.Model.Job
                     ContextFp.Loscam = request.ItemContextFp.Loscam;
                 }
 
-                request.ItemContextFp.ChargeType = request.ItemContextFp.ChargeType;
+                ContextFp.ChargeType = request.ItemContextFp.ChargeType;
 
             }
             else if (userContext.ResolveApp() == AppSettings.enApp.JobPlus_Med)
@@ -706,6 +706,22 @@ namespace DalleRel.Model.Job
             RefNo = itemRDTO.RefNo;
             RefFullNo = itemRDTO.RefFullNo;
             ReleaseNo = itemRDTO.ReleaseNo;
+            if (Enum.TryParse(itemRDTO.Status, true, out enItemStatuses status)) Status = status;
+            DehireDepot = itemRDTO.DehireDepot;
+            CustomAgent = itemRDTO.CustomAgent;
+            SecurityCheck = itemRDTO.SecurityCheck;
+            Location = itemRDTO.Location;
+            FinalPort = itemRDTO.FinalPort;
+            DetentionDate = itemRDTO.DetentionDate;
+            DemurrageDate = itemRDTO.DemurrageDate;
+            SealNo = itemRDTO.SealNo;
+            FromEmail = itemRDTO.FromEmail;
+            RecipientEmail = itemRDTO.RecipientEmail;
+            Height = itemRDTO.Height;
+            Width = itemRDTO.Width;
+            Length = itemRDTO.Length;
+            ContextFp = itemRDTO.ContextFp;
+            ContextMed = itemRDTO.ContextMed;
             fromContact = itemRDTO.FromContact?.PkId;
             fromInvDetails = itemRDTO.FromInvDetails;
             toContact = itemRDTO.ToContact?.PkId;
@@ -1700,6 +1716,9 @@ namespace DalleRel.Model.Job
                 Qty = Qty,
                 Weight = Weight,
                 Cubic = Cubic,
+                Height = Height,
+                Width = Width,
+                Length = Length,
                 Notes = Notes,
                 ConNote = ConNote,
                 GoodsType = GoodsType,
@@ -1761,7 +1780,8 @@ namespace DalleRel.Model.Job
                 {
                     Pallets = Pallets,
                     Chep = Chep,
-                    Loscam = Loscam
+                    Loscam = Loscam,
+                    ChargeType = ContextFp.ChargeType
                 };
             }
             if (ContextMed != null)

@@ -815,11 +815,11 @@ namespace DalleRel.Model.Job
             {
                 PkId = _uow.CreateDomainRepository<IJobRepository>().Add(ToRDTO());
                 Response itemConfirm = Response.Good;
-                // Each item result overwrites validation, so only the last item's result is
-                // returned.
+                // Each item result is merged into validation, so a failed item keeps the whole
+                // request failed and its errors are returned.
                 foreach (JobItemManifestRequestDTO jobItem in request.JobItems)
                 {
-                    validation = AddNewItem(jobItem, trace, userContext, out itemConfirm);
+                    validation.Merge(AddNewItem(jobItem, trace, userContext, out itemConfirm));
                 }
             }
             

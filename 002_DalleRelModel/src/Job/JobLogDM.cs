@@ -138,13 +138,16 @@ namespace DalleRel.Model.Job
 
 
         /// <summary>
-        /// Rebuilds the model from a persisted RDTO, which also serves as the trace source. ItemNo
-        /// is not restored by this constructor.
+        /// Rebuilds the model from a persisted RDTO, which also serves as the trace source.
         /// </summary>
         public JobLogDM(JobLogRDTO jl)
             : this(jl.PkId,jl.JobId,jl.TransactionId,jl)
         {
             LegId = jl.LegId;
+            LegNo = jl.LegNo;
+            ItemNo = jl.ItemNo;
+            EventType = jl.EventType;
+            EventTypeData = jl.EventTypeData;
             Status = jl.Status;
             Truck = jl.Truck;
             Notes = jl.Notes;

@@ -152,8 +152,7 @@ namespace DalleRel.Model.Job
                 ReampContext(request.LegContextMed);
             }
 
-            // The leg is saved only when valid. The extras below are still processed regardless of
-            // the validation result.
+            // The leg and its extras are saved only when valid, since an extra needs the leg id.
             validation = this.ValidateState();
 
             if (validation.OK)
@@ -165,7 +164,7 @@ namespace DalleRel.Model.Job
             IExtraRepository legExtraRepo =
                     _uow.CreateDomainRepository<IExtraRepository>();
 
-            if (request.Extras != null)
+            if (validation.OK && request.Extras != null)
             {
                 foreach (ExtrasDTO exDTO in request.Extras)
                 {
@@ -486,6 +485,8 @@ namespace DalleRel.Model.Job
         public int LegNo { get; set; }
         private StatusRDTO _statusType;
 
+        private StatusRDTO StatusRecord => _statusType ?? (_statusType = _uow.CreateDomainRepository<IStatusRepository>().Get(this.Status));
+
         public int? Seq { get; set; }
 
         public string ConsNo { get; set; }
@@ -518,8 +519,8 @@ namespace DalleRel.Model.Job
         {
             get
             {
-                // The status is loaded once and cached. It is not refreshed when Status changes
-                // later.
+                // The status is loaded once and cached. SetStatus and a mobile update refresh it
+                // with the status they set.
                 if (_statusType == null)
                 {
                     _statusType = _uow.CreateDomainRepository<IStatusRepository>().Get(this.Status);
@@ -938,8 +939,6 @@ namespace DalleRel.Model.Job
             if (this.FleetNo != fleetNo)
             {
                 // Fleet changes are blocked while the leg is dispatched or being revoked.
-                // _statusType must already be loaded here; it is filled by MinBaseConstructor when
-                // a status type is given, or by reading StatusType.
                 res = this.CanChangeFleet();
 
                 if (res.NotOK)
@@ -1140,10 +1139,11 @@ namespace DalleRel.Model.Job
                                                 process);
                 }
 
-                // Only the name is updated; the cached _statusType keeps the previous status.
-                // StatusType and the IsDispatched and IsDone checks may therefore be stale after
-                // this call.
+                // The cached status record follows the name, so StatusType and the IsDispatched
+                // and IsDone checks see the new status.
                 this.Status = newStatus.Name;
+
+                _statusType = newStatus;
             }
         }
 
@@ -1490,9 +1490,8 @@ namespace DalleRel.Model.Job
                 return res;
             }
 
-            // This reads the cached _statusType directly rather than the StatusType property. It
-            // is only populated when a status type was passed in or StatusType was read earlier.
-            if (_statusType.IsDone)
+            // The status record is loaded by name when it was not passed in.
+            if (StatusRecord.IsDone)
             {
                 return Response.Bad("Leg is locked for editing!");
             }
@@ -1527,7 +1526,7 @@ namespace DalleRel.Model.Job
             // manifest, driver and trailer fields in the request are ignored.
             if (requestDTO.Type == JobFleetAndManifesAssignCommandRequestDTO.ActionType.Revoke)
             {
-                if (this._statusType.IsDispatched)
+                if (this.StatusRecord.IsDispatched)
                 {
                     this.SetStatus(enStatusType.Revoking,
                                     trace,
@@ -1572,7 +1571,7 @@ namespace DalleRel.Model.Job
                         return result.AddError($"Fleet is required for {JobFleetAndManifesAssignCommandRequestDTO.ActionType.Dispatch.ToString()} action!");
                     }
                     else if (!string.IsNullOrWhiteSpace(this.FleetNo)
-                                && this._statusType.IsDispatched)
+                                && this.StatusRecord.IsDispatched)
                     {
                         if (this.FleetNo == requestDTO.Fleet)
                         {
@@ -1585,10 +1584,6 @@ namespace DalleRel.Model.Job
                                                 + $" to another fleet [{this.FleetNo}]!");
                         }
                     }
-
-                    // The status is set to Dispatched before the manifest and fleet steps. If
-                    // those steps fail, the result is returned without undoing the status change.
-                    this.SetStatus(enStatusType.DISPATCHED, trace, process: fromFuncName);
                 }
 
                 // The manifest is handled before the fleet. AssignManifest may already have set
@@ -1632,6 +1627,13 @@ namespace DalleRel.Model.Job
                 if (result.NotOK)
                 {
                     return result;
+                }
+
+                // A dispatch sets Dispatched only once the manifest and fleet steps have passed,
+                // since a dispatched leg refuses a fleet change.
+                if (requestDTO.Type == JobFleetAndManifesAssignCommandRequestDTO.ActionType.Dispatch)
+                {
+                    this.SetStatus(enStatusType.DISPATCHED, trace, process: fromFuncName);
                 }
 
                 if (requestDTO.DriverUnassign)
@@ -1997,10 +1999,9 @@ namespace DalleRel.Model.Job
 
             StatusRDTO dbStatus = statusRepo.Get(this.Status);
 
-            // The transaction id is recorded as an attribute and a history change only when
-            // HasTransactionReference returns true. That happens only when the leg already holds
-            // an attribute with this id.
-            if (this.HasTransactionReference(transactonId: legMM.TransactionID))
+            // A new transaction id is recorded as an attribute and a history change. An empty id,
+            // or one the leg already holds, is not recorded again.
+            if (!legMM.TransactionID.IsNullOrEmpty() && !this.HasTransactionReference(transactonId: legMM.TransactionID))
             {
                 changes.Add(new ChangeTrace(
                         key: this.PkId.Value,
@@ -2019,15 +2020,14 @@ namespace DalleRel.Model.Job
                 });
             }
 
-            // When the stored status is at or past Done in sequence, the incoming mobile status is
-            // overwritten with Arrived. The check below compares against that same value, so it
-            // cannot throw as written. The net effect is that a completed leg is never moved back
-            // by a device update, except down to Arrived.
+            // When the stored status is at or past Done in sequence, the device's copy is set to
+            // Arrived and the update is refused, so a completed leg is never moved back by a
+            // device. Only a leg stored as Arrived itself passes.
             if (dbStatus.Sequence >= doneStatus.Sequence)
             {
                 legMM.Status = arrivedStatus.Name;
 
-                if (legMM.Status != arrivedStatus.Name)
+                if (this.Status != arrivedStatus.Name)
                 {
                     throw new InvalidOperationException("Failed to update leg"
                                                             + " due to server"
@@ -2058,6 +2058,8 @@ namespace DalleRel.Model.Job
                                     trace: trace));
 
                 this.Status = legMM.Status;
+
+                _statusType = statusRepo.Get(this.Status);
             }
 
             if (context.ResolveApp() == enApp.JobPlus_Med)
@@ -2387,9 +2389,9 @@ namespace DalleRel.Model.Job
 
         private Response CanChangeFleet()
         {
-            if (this._statusType.IsDispatched)
+            if (this.StatusRecord.IsDispatched)
             {
-                if (this._statusType.Type == enStatusType.Revoking)
+                if (this.StatusRecord.Type == enStatusType.Revoking)
                 {
                     return Response.Bad("Leg is in progress to be revoked!");
                 }

@@ -66,6 +66,24 @@ namespace Tests.Model.Jobs
         }
 
         [Fact]
+        public void A_dispatch_to_the_fleet_named_in_the_request_assigns_it_and_carries_the_dispatched_status_type()
+        {
+            ServiceResponse<LegRDTO> dispatched = Command(World(enStatusType.BookedPending), Action.Dispatch, "TRUCK7");
+
+            Assert.True(dispatched.OK, dispatched.Message);
+            Assert.Equal(("TRUCK7", "DISPATCHED", enStatusType.DISPATCHED), (dispatched.Data.FleetNo, dispatched.Data.Status, dispatched.Data.StatysType.Type));
+        }
+
+        [Fact]
+        public void A_leg_stored_without_its_status_record_loads_it_by_name_and_is_revoked()
+        {
+            var uow = World(enStatusType.DISPATCHED, "TRUCK7");
+            uow.Repo<ILegRepository>().Object.GetItemLegs(201)[0].StatysType = null;
+
+            Assert.Equal("Revoking", Command(uow, Action.Revoke).Data.Status);
+        }
+
+        [Fact]
         public void Manifest_totals_are_recomputed_over_its_legs_when_a_leg_is_assigned_or_unassigned()
         {
             var other = new LegRDTO { PkId = 40, Cubic = 2.5m, Weight = 10, Qty = 1 };

@@ -49,7 +49,24 @@ namespace Tests.Model.Jobs
             Assert.Equal("Call ahead", item.Notes);
 
             item.SaveChanges();
-            uow.Repo<IItemRepository>().Verify(r => r.Update(201, It.Is<ItemRDTO>(i => i.Qty == 6 && i.Notes == "Call ahead" && i.ToName == "Warehouse")));
+            uow.Repo<IItemRepository>().Verify(r => r.Update(201, It.Is<ItemRDTO>(i => i.Qty == 6 && i.Width == 1.2m && i.Notes == "Call ahead" && i.ToName == "Warehouse")));
+        }
+
+        [Fact]
+        public void A_loaded_item_keeps_its_stored_status_depot_seal_dates_emails_sizes_and_context_through_a_save()
+        {
+            var uow = JobWorld.Create();
+            var detention = new DateTime(2026, 3, 2);
+            uow.Repo<IItemRepository>().Setup(r => r.Get(201)).Returns(new ItemRDTO
+            {
+                PkId = 201, JobId = 100, ItemNo = 1, Status = "Started", DehireDepot = "D1", SealNo = "S9", DetentionDate = detention,
+                RecipientEmail = "a@b.nz", Width = 1.2m, ContextFp = new ItemContextFpRDTO { Pallets = 2, ChargeType = "PLT" }
+            });
+
+            new ItemDM(201, uow).SaveChanges();
+
+            uow.Repo<IItemRepository>().Verify(r => r.Update(201, It.Is<ItemRDTO>(i => i.Status == "Started" && i.DehireDepot == "D1" && i.SealNo == "S9"
+                && i.DetentionDate == detention && i.RecipientEmail == "a@b.nz" && i.Width == 1.2m && i.ContextFp.Pallets == 2 && i.ContextFp.ChargeType == "PLT")));
         }
 
         [Fact]

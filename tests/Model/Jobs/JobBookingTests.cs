@@ -19,7 +19,7 @@ namespace Tests.Model.Jobs
     {
         private static JobBookingRequestDTO Request()
         {
-            return new JobBookingRequestDTO { Account = "ACME", JobType = "General", JobStatus = "Received", CustRef = "PO-7", Qty = 2, Wgt = 40, FromName = "Depot", ToName = "Client", ItemContextFp = new ItemContextFpDTO { Pallets = 1 } };
+            return new JobBookingRequestDTO { Account = "ACME", JobType = "General", JobStatus = "Received", CustRef = "PO-7", Qty = 2, Wgt = 40, FromName = "Depot", ToName = "Client", ItemContextFp = new ItemContextFpDTO { Pallets = 1, ChargeType = "PLT" } };
         }
 
         [Fact]
@@ -40,7 +40,7 @@ namespace Tests.Model.Jobs
 
             job.SaveChanges();
             uow.Repo<IJobRepository>().Verify(r => r.Update(It.Is<JobRDTO>(j => j.PkId == 100 && j.Status == "Received" && j.CustRef == "PO-7")));
-            uow.Repo<IItemRepository>().Verify(r => r.Update(201, It.Is<ItemRDTO>(i => i.Qty == 2 && i.ToName == "Client")));
+            uow.Repo<IItemRepository>().Verify(r => r.Update(201, It.Is<ItemRDTO>(i => i.Qty == 2 && i.ToName == "Client" && i.ContextFp.ChargeType == "PLT")));
             Assert.Equal("ACME", job.ToMM().Account);
         }
 

@@ -124,5 +124,33 @@ namespace Tests.Model.Jobs
             Assert.Equal(("DONE", "17"), (leg.Status, leg.CustomDataAttributes["KM"].Value));
             Assert.Contains(leg.ChangesHistory, c => c.PropertyName == "KM" && c.From == "null" && c.To == "17");
         }
+
+        [Fact]
+        public void A_mobile_update_records_a_new_transaction_id_once()
+        {
+            var (uow, stored) = LoadedLeg();
+            stored.Attributes.Add(new AttributeRDTO { Name = "TransactionID", Value = "T1" });
+            var leg = new LegBaseDomainModel(stored, uow);
+            LegMobilityModel mobile = new LegDomainModel(stored, uow).ToMM();
+            mobile.ClearClientReferences();
+
+            leg.ResolveMobilityUpdate(mobile, JobWorld.User(enApp.JobPlus_Med), uow.Repo<IStatusRepository>().Object, null);
+            leg.ResolveMobilityUpdate(mobile, JobWorld.User(enApp.JobPlus_Med), uow.Repo<IStatusRepository>().Object, null);
+
+            Assert.Equal(new[] { "T1", mobile.TransactionID }, leg.Attributes.Where(a => a.Name == "TransactionID").Select(a => a.Value));
+        }
+
+        [Fact]
+        public void A_mobile_update_to_a_done_leg_is_refused_and_the_leg_stays_done()
+        {
+            var (uow, stored) = LoadedLeg();
+            stored.Status = "DONE";
+            stored.StatysType = JobWorld.Status(enStatusType.DONE);
+            var leg = new LegBaseDomainModel(stored, uow);
+            LegMobilityModel mobile = DoneOnDevice(stored, uow, "40");
+
+            Assert.Throws<InvalidOperationException>(() => leg.ResolveMobilityUpdate(mobile, JobWorld.User(enApp.JobPlus_Med), uow.Repo<IStatusRepository>().Object, null));
+            Assert.Equal(("DONE", "Arrived"), (leg.Status, mobile.Status));
+        }
     }
 }

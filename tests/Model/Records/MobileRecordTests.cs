@@ -1,5 +1,6 @@
 using System;
 using Dallerel.Model.Data.Attribute;
+using Dallerel.Model.Data.JobLog;
 using Dallerel.Model.Data.Status;
 using Dallerel.Model.Public.DeviceInfo;
 using Dallerel.Model.Public.Jobs;
@@ -45,6 +46,16 @@ namespace Tests.Model.Records
             Assert.Equal((new DateTime(2024, 3, 5, 14, 30, 0), "GMT+13:00"), (log.EventLocalTime.Value, log.EventLocalTimeZone));
             Assert.Equal((20L, 3L, 2000, "F12_D7", 9L), (log.JobId.Value, log.LegId.Value, log.Notes.Length, log.Truck, log.GpsId.Value));
             Assert.Equal((null, null), (unread.EventLocalTime, unread.EventLocalTimeZone));
+        }
+
+        [Fact]
+        public void B29_AStoredJobLogKeepsItsLegItemAndEventWhenMappedBack()
+        {
+            var stored = new JobLogRDTO { PkId = 4, JobId = 20, LegId = 3, LegNo = 2, ItemNo = 1, EventType = "WharfInspection", EventTypeData = "gate 4", Status = "DONE" };
+
+            var back = new JobLogDM(stored).ToRDTO();
+
+            Assert.Equal((2, 1, "WharfInspection", "gate 4", "DONE"), (back.LegNo.Value, back.ItemNo.Value, back.EventType, back.EventTypeData, back.Status));
         }
 
         [Fact]
