@@ -521,12 +521,7 @@ namespace DalleRel.Model.Job
             {
                 // The status is loaded once and cached. SetStatus and a mobile update refresh it
                 // with the status they set.
-                if (_statusType == null)
-                {
-                    _statusType = _uow.CreateDomainRepository<IStatusRepository>().Get(this.Status);
-                }
-
-                return _statusType.Type;
+                return StatusRecord.Type;
             }
         }
 

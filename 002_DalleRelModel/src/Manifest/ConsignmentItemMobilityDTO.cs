@@ -19,7 +19,7 @@ namespace DalleRel.Model.Manifest
             ConsignmentID = domainInstance.ConsignmentID;
             // Pads the line number to three digits, e.g. 5 gives "005" and 12 gives "012";
             // ConsignmentItemDomainModel parses it back.
-            ConsignmentItemLineNumber = domainInstance.ConsignmentItemLineNumber > 99 ? domainInstance.ConsignmentItemLineNumber.ToString() : domainInstance.ConsignmentItemLineNumber > 9 ? "0" + domainInstance.ConsignmentItemLineNumber.ToString() : "00" + domainInstance.ConsignmentItemLineNumber.ToString();
+            ConsignmentItemLineNumber = domainInstance.ConsignmentItemLineNumber.ToString("000");
             Quantity = domainInstance.Quantity;
             Weight = domainInstance.Weight;
             Cubic = domainInstance.Cubic;
