@@ -19,10 +19,9 @@ namespace SpoolerPlus
         CrossThreadMessagePoster _UIMessenger;
 
         /// <summary>
-        /// Turns on TLS 1.2 (0xC00) and TLS 1.3 (0x3000) for the process before any client is
-        /// created.
+        /// Turns on TLS 1.2 and TLS 1.3 for the process before any client is created.
         /// </summary>
-        static ServiceBusQueueReader() { ServicePointManager.SecurityProtocol = (System.Net.SecurityProtocolType)(0x3000 | 0xc00); }// Obsolete method workaround (https://github.com/Azure/azure-sdk-for-net/issues/31042)
+        static ServiceBusQueueReader() { ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls13 | SecurityProtocolType.Tls12; }// Obsolete method workaround (https://github.com/Azure/azure-sdk-for-net/issues/31042)
 
         QueueClient _client;
 
@@ -102,7 +101,6 @@ namespace SpoolerPlus
                             read += last;
                         }
                         rtn.Body = bytes;
-                        bytes = null;
                     };
                 }
             }
