@@ -47,11 +47,11 @@ namespace SpoolerPlus
                     _UIMessenger.Post(CrossThreadMessageType.Status, "Caching Messages");
                     // A repeated FileName overwrites the cached file, so only the latest body is
                     // kept.
-                    string Payload = ResolveCachePath(label.FileName);
+                    string cachePath = ResolveCachePath(label.FileName);
 
-                    _currentClassLogger.Log(LogLevel.Info, "Caching Document [" + label.FileName + "] to [" + Payload + "]");
+                    _currentClassLogger.Log(LogLevel.Info, "Caching Document [" + label.FileName + "] to [" + cachePath + "]");
 
-                    File.WriteAllBytes(Payload, label.Body);
+                    File.WriteAllBytes(cachePath, label.Body);
                     rtn++;
                 }
                 else
