@@ -30,7 +30,7 @@ namespace Tests.Infrastructure
     public class DependencyInjectionTests
     {
         [Fact]
-        public void A1_ServiceContainerResolvesThroughTheAppAndDomainContainerOrTheAppsOwn()
+        public void ServiceContainerResolvesThroughTheAppAndDomainContainerOrTheAppsOwn()
         {
             Assert.Equal("G'day", ConfigDependencyInjection.ServiceContainer<IGreeter>("Web", "AU").RegisterInstance("G'day").Resolve().Greet());
             Assert.Equal("Hello", ConfigDependencyInjection.ServiceContainer<IGreeter>("Web", "NZ").Resolve().Greet());
@@ -41,7 +41,7 @@ namespace Tests.Infrastructure
         }
 
         [Fact]
-        public void A1_AContainerWhoseTypesDoNotLoadIsNamedInTheError()
+        public void AContainerWhoseTypesDoNotLoadIsNamedInTheError()
         {
             var broken = Assert.Throws<Exception>(() => ConfigDependencyInjection.Container<IGreeter>("uc_IGreeter_Mobile"));
             Assert.Equal("Unable to resolve container for uc_IGreeter_Mobile mapping!", broken.Message);
@@ -49,7 +49,7 @@ namespace Tests.Infrastructure
         }
 
         [Fact]
-        public void A2_DIContainerRegistersResolvesAndDisposes()
+        public void DIContainerRegistersResolvesAndDisposes()
         {
             var container = new DIContainer();
             var owned = new Disposable();

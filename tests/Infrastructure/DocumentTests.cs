@@ -24,7 +24,7 @@ namespace Tests.Infrastructure
         }
 
         [Fact]
-        public void A5_ErrorPagesJoinIntoOneDocumentAndUnreadableInputIsNamed()
+        public void ErrorPagesJoinIntoOneDocumentAndUnreadableInputIsNamed()
         {
             byte[] error = PdfHelper.GetPDFError("Label printer offline");
 
@@ -36,7 +36,7 @@ namespace Tests.Infrastructure
         }
 
         [Fact]
-        public void A6_BarcodeImageReadsBackAsItsValue()
+        public void BarcodeImageReadsBackAsItsValue()
         {
             byte[] image = BarcodeZxing.GetBarcodeImage("JOB-123-1", BarcodeZxing.BarcodeTypes.CODE_128, 300, 80);
 
@@ -59,7 +59,7 @@ namespace Tests.Infrastructure
         }
 
         [Fact]
-        public void A14_DatamaxLabelsCarryTheRowAndTheSettings()
+        public void DatamaxLabelsCarryTheRowAndTheSettings()
         {
             DataRow row = LabelRow();
             var generator = new DatamaxLabelGenerator();
@@ -77,7 +77,7 @@ namespace Tests.Infrastructure
         }
 
         [Fact]
-        public void A14_DatamaxTextFieldsStartAtTheirFirstCharacter()
+        public void DatamaxTextFieldsStartAtTheirFirstCharacter()
         {
             var generator = new DatamaxLabelGenerator();
             foreach (string label in new[] { generator.WriteDMAX1(LabelRow(), "CN-1", "25", "4", "10", "20", "12", "Carrier", "Customer", "555", null, false, true, false),
@@ -91,7 +91,7 @@ namespace Tests.Infrastructure
         }
 
         [Fact]
-        public void A14_DatamaxSendsNoGraphicUploadWithoutItsData()
+        public void DatamaxSendsNoGraphicUploadWithoutItsData()
         {
             string dmax6 = new DatamaxLabelGenerator().WriteDMAX6(LabelRow(), "CN-1", "25", "4", "10", "20", "12", "Carrier", "Customer", "555", null, false, true, false);
 

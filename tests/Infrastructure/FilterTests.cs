@@ -11,7 +11,7 @@ namespace Tests.Infrastructure
     public class FilterTests
     {
         [Fact]
-        public void A13_DefaultFiltersNestAndResponsesMapToDtos()
+        public void DefaultFiltersNestAndResponsesMapToDtos()
         {
             var request = new FilteredRequestDTO();
             request.AddDefaultFilter<Parcel, string>(p => p.Notes, "dry");

@@ -24,7 +24,7 @@ namespace Tests.Infrastructure
         }
 
         [Fact]
-        public void A3_Log4NetLoggerWritesEachLevelAndExceptionsToTheHostsAppender()
+        public void Log4NetLoggerWritesEachLevelAndExceptionsToTheHostsAppender()
         {
             XmlConfigurator.Configure();
             string mark = Guid.NewGuid().ToString("N");
@@ -80,7 +80,7 @@ namespace Tests.Infrastructure
         }
 
         [Fact]
-        public async Task A4_SendSimpleAsyncSendsToTheConfiguredSmtpWithTheCleanedRecipients()
+        public async Task SendSimpleAsyncSendsToTheConfiguredSmtpWithTheCleanedRecipients()
         {
             Task<string> server = ReceiveOneMessage();
             var attachment = new Attachment(new MemoryStream(Encoding.ASCII.GetBytes("M-001")), "manifest.txt");

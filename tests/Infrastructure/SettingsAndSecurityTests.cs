@@ -17,7 +17,7 @@ namespace Tests.Infrastructure
     public class SettingsAndSecurityTests
     {
         [Fact]
-        public void A7_EncryptionRoundTripsInEachForm()
+        public void EncryptionRoundTripsInEachForm()
         {
             const string secret = "Fleet 42 | jo@example.com";
 
@@ -30,7 +30,7 @@ namespace Tests.Infrastructure
         }
 
         [Fact]
-        public void A7_VB6EncodingRoundTripsLongAndAccentedText()
+        public void VB6EncodingRoundTripsLongAndAccentedText()
         {
             string text = string.Concat(Enumerable.Repeat("Fleet 42 | Kia ora ä ", 10));
 
@@ -38,13 +38,13 @@ namespace Tests.Infrastructure
         }
 
         [Fact]
-        public void A7_EncryptHexRefusesTextItsTwoDigitGroupsCannotCarry()
+        public void EncryptHexRefusesTextItsTwoDigitGroupsCannotCarry()
         {
             Assert.Throws<ArgumentException>(() => Encryption.EncryptHex("Mātene"));
         }
 
         [Fact]
-        public void A8_Base64RoundTripsAndMangledTextIsRepaired()
+        public void Base64RoundTripsAndMangledTextIsRepaired()
         {
             Assert.Equal("Kia ora ä", ConversionHelper.Base64Decode(ConversionHelper.Base64Encode("Kia ora ä")));
             Assert.Equal(new byte[] { 1, 2, 255 }, ConversionHelper.FromBase64String(ConversionHelper.ToBase64String(new byte[] { 1, 2, 255 })));
@@ -53,7 +53,7 @@ namespace Tests.Infrastructure
         }
 
         [Fact]
-        public void A9_XmlIsValidatedAgainstItsSchema()
+        public void XmlIsValidatedAgainstItsSchema()
         {
             const string xsd = "<xs:schema xmlns:xs='http://www.w3.org/2001/XMLSchema'><xs:element name='job'><xs:complexType>" +
                                "<xs:attribute name='id' type='xs:int' use='required'/></xs:complexType></xs:element></xs:schema>";
@@ -70,7 +70,7 @@ namespace Tests.Infrastructure
         }
 
         [Fact]
-        public void A9_ValidationsOnTwoThreadsKeepTheirOwnResult()
+        public void ValidationsOnTwoThreadsKeepTheirOwnResult()
         {
             const string xsd = "<xs:schema xmlns:xs='http://www.w3.org/2001/XMLSchema'><xs:element name='job'/></xs:schema>";
             Func<string, bool> validate = xml => new XMLValidator().Validate(xml, XmlSchema.Read(new StringReader(xsd), null));
@@ -82,7 +82,7 @@ namespace Tests.Infrastructure
         }
 
         [Fact]
-        public void A10_SettingsComeFromTheHostsConfiguration()
+        public void SettingsComeFromTheHostsConfiguration()
         {
             Assert.Equal("AppConfig_SuperUser", AppSettings.AppConfig.SuperUser.ToString());
             Assert.Equal("admin", AppSettings.GetConfig(AppSettings.AppConfig.SuperUser.Key));
@@ -96,13 +96,13 @@ namespace Tests.Infrastructure
         }
 
         [Fact]
-        public void A10_AustralianShortDateIsDayFirst()
+        public void AustralianShortDateIsDayFirst()
         {
             Assert.Equal("05/03/24", new DateTime(2024, 3, 5).ToString(AppPara.DateFormat_AU_Short, CultureInfo.InvariantCulture));
         }
 
         [Fact]
-        public void A10_ConfigPairValueMatchesExactlyOrByContainedKey()
+        public void ConfigPairValueMatchesExactlyOrByContainedKey()
         {
             Assert.Equal("2", AppSettings.GetConfigPairValue("a|1;B|2;bad", "b", true));
             Assert.Equal("", AppSettings.GetConfigPairValue("a|1;b|2", "xab", true));

@@ -38,7 +38,7 @@ namespace Tests.Infrastructure
         }
 
         [Fact]
-        public void A11_TracesStampNewAndBookedRecordsAndSetTraceCopiesThem()
+        public void TracesStampNewAndBookedRecordsAndSetTraceCopiesThem()
         {
             var booked = new DateTime(2024, 3, 5, 9, 0, 0);
             var fromBooking = new Trace(new Booking { BookedOn = booked, BookedBy = "web" }, "jo");
@@ -52,7 +52,7 @@ namespace Tests.Infrastructure
         }
 
         [Fact]
-        public void A12_RunTracableUpdateCopiesTheAllowedChangesAndRecordsThem()
+        public void RunTracableUpdateCopiesTheAllowedChangesAndRecordsThem()
         {
             var when = new DateTime(2024, 3, 5, 9, 0, 0, DateTimeKind.Utc);
             var stored = new Parcel { PkId = 7, Notes = "fragile", Qty = 1, Colour = "red" };
@@ -68,7 +68,7 @@ namespace Tests.Infrastructure
         }
 
         [Fact]
-        public void A12_HistoryRules()
+        public void HistoryRules()
         {
             var trace = new Trace("jo");
             var stored = new Parcel { PkId = 7, Notes = "fragile", Qty = 1 };
