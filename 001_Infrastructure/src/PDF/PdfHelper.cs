@@ -50,7 +50,7 @@ namespace Infrastructure.PDF
         {
             var toStream = new System.IO.MemoryStream(to);
             var fromStream = new System.IO.MemoryStream(from);
-            string __exceptionReadMessage = "Failed to read [{0}] array please make sure that provided parameter is a valid PDF file!";
+            string readErrorFormat = "Failed to read [{0}] array please make sure that provided parameter is a valid PDF file!";
             PdfDocument outputDocument, inputDocument;
 
             try
@@ -59,7 +59,7 @@ namespace Infrastructure.PDF
             }
             catch (Exception ex)
             {
-                throw new InvalidDataException(string.Format(__exceptionReadMessage, "To"), ex);
+                throw new InvalidDataException(string.Format(readErrorFormat, "To"), ex);
             }
 
             try
@@ -69,7 +69,7 @@ namespace Infrastructure.PDF
             }
             catch (Exception ex)
             {
-                throw new InvalidDataException(string.Format(__exceptionReadMessage, "From"), ex);
+                throw new InvalidDataException(string.Format(readErrorFormat, "From"), ex);
 
             }
 
@@ -80,13 +80,13 @@ namespace Infrastructure.PDF
             {
                 outputDocument.AddPage(inputDocument.Pages[i]);
             }
-            byte[] bytes2;
+            byte[] bytes;
             using (var stream = new MemoryStream())
             {
                 outputDocument.Save(stream, true);
-                bytes2 = stream.ToArray();
+                bytes = stream.ToArray();
             }
-            return bytes2;
+            return bytes;
         }
     }
 }
