@@ -47,7 +47,6 @@ namespace Infrastructure.DependencyInjection
             // null instead of throwing.
             try 
             {
-                UnityDependencyInjector<T> diWrapper = null;
                 var unitySection = ConfigurationManager.GetSection("unity") as UnityConfigurationSection;
 
                 if (unitySection == null)
@@ -74,8 +73,7 @@ namespace Infrastructure.DependencyInjection
                     throw new Exception("Unable to resolve container for " + configKey + " mapping!", ce);
                 }
 
-                diWrapper = new UnityDependencyInjector<T>(unity);
-                return diWrapper;
+                return new UnityDependencyInjector<T>(unity);
             }
             catch
             {
