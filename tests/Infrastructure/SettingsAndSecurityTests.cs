@@ -49,7 +49,7 @@ namespace Tests.Infrastructure
             Assert.Equal("Kia ora ä", ConversionHelper.Base64Decode(ConversionHelper.Base64Encode("Kia ora ä")));
             Assert.Equal(new byte[] { 1, 2, 255 }, ConversionHelper.FromBase64String(ConversionHelper.ToBase64String(new byte[] { 1, 2, 255 })));
             // "w6Q+eA==" is "ä>x"; a query string turns its '+' into a space, and the padding is lost.
-            Assert.Equal("ä>x", Encoding.UTF8.GetString(ConversionHelper.EncodeBase64(" w6Q eA ")));
+            Assert.Equal("ä>x", Encoding.UTF8.GetString(ConversionHelper.DecodeBase64(" w6Q eA ")));
         }
 
         [Fact]

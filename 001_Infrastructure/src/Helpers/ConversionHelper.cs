@@ -37,7 +37,7 @@ namespace Infrastructure.Helpers
         /// a multiple of four. A 6-character input gets "==" to reach 8. Malformed input throws
         /// FormatException.
         /// </summary>
-        public static byte[] EncodeBase64(string data)
+        public static byte[] DecodeBase64(string data)
         {
             string s = data.Trim().Replace(" ", "+");
             if (s.Length % 4 > 0)
