@@ -34,7 +34,7 @@ namespace Tests.Model.Base
         private static FilterDTO All(params FilterDTO[] filters) => new FilterDTO { Logic = "and", Filters = filters };
 
         [Fact]
-        public void B1_AGridRequestGivesThePageAndTheTotalOfItsMatches()
+        public void AGridRequestGivesThePageAndTheTotalOfItsMatches()
         {
             var first = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
             var legs = new List<LegFlatDTO>
@@ -62,7 +62,7 @@ namespace Tests.Model.Base
         }
 
         [Fact]
-        public void B1_AnEmptySortListCountsAndReturnsEveryRow()
+        public void AnEmptySortListCountsAndReturnsEveryRow()
         {
             var legs = new List<LegFlatDTO> { new LegFlatDTO { JobID = 1 }, new LegFlatDTO { JobID = 2 } };
 
@@ -77,7 +77,7 @@ namespace Tests.Model.Base
         }
 
         [Fact]
-        public void B2_GridNamesAreMappedAndDerivedFieldsRewritten()
+        public void GridNamesAreMappedAndDerivedFieldsRewritten()
         {
             var legs = new List<LegFlatDTO>
             {
@@ -104,7 +104,7 @@ namespace Tests.Model.Base
         }
 
         [Fact]
-        public void B3_MergedResponsesKeepFailureAndGatherMessages()
+        public void MergedResponsesKeepFailureAndGatherMessages()
         {
             var saved = new ServiceResponse<int>().SetData(5).AllGood("Saved");
             var merged = new ServiceResponse<int>(Response.Good, 5)
@@ -125,7 +125,7 @@ namespace Tests.Model.Base
         }
 
         [Fact]
-        public void B4_ALegAssignedToAManifestReachesTheManifestHandler()
+        public void ALegAssignedToAManifestReachesTheManifestHandler()
         {
             var uow = new InMemoryUnitOfWork();
             uow.Repo<IManifestRepository>().Setup(r => r.Get(9)).Returns(new ManifestRDTO { PkId = 9 });
@@ -137,7 +137,7 @@ namespace Tests.Model.Base
         }
 
         [Fact]
-        public void B5_ValidationFollowsTheAppAndSavingWritesTheChangeLog()
+        public void ValidationFollowsTheAppAndSavingWritesTheChangeLog()
         {
             var uow = new InMemoryUnitOfWork();
             var item = new ItemDM(new ItemRDTO { PkId = 11, JobId = 5, ItemNo = 1 }, uow);
@@ -169,7 +169,7 @@ namespace Tests.Model.Base
         }
 
         [Fact]
-        public void B5_ARequiredFieldForEveryAppAndALengthRuleAreChecked()
+        public void ARequiredFieldForEveryAppAndALengthRuleAreChecked()
         {
             Assert.True(new Coded { Code = "ABC" }.Check().OK);
             Assert.False(new Coded { Name = null }.Check().OK);
@@ -177,7 +177,7 @@ namespace Tests.Model.Base
         }
 
         [Fact]
-        public void B6_SyncErrorsRetryUpToTheLimitThenCancel()
+        public void SyncErrorsRetryUpToTheLimitThenCancel()
         {
             var customer = new CustomerMM { Account = "A1" };
             for (var i = 0; i < 5; i++)
@@ -193,7 +193,7 @@ namespace Tests.Model.Base
         }
 
         [Fact]
-        public void B31_CataloguesGiveTheirTextsAndIcons()
+        public void CataloguesGiveTheirTextsAndIcons()
         {
             Assert.Equal(("Manifested", "ManifestedIcon.svg"), (TrackAndTraceMessenger.Name(enTrackAndTraceStage.StageOne, enTrackAndTraceType.Freight), TrackAndTraceMessenger.Image(enTrackAndTraceStage.StageOne, enTrackAndTraceType.Freight)));
             Assert.Equal("Configuration Dispatch.StoreRelease has not been set in customer DB!", DomainConfiguration.Messages.NotConfigured(DomainConfiguration.Dispatch.StoreRelease.Details));
@@ -205,7 +205,7 @@ namespace Tests.Model.Base
         }
 
         [Fact]
-        public void B31_EachDomainModelIsNamedAsItself()
+        public void EachDomainModelIsNamedAsItself()
         {
             var models = new[] { enDomaiModels.Fleet, enDomaiModels.Contact, enDomaiModels.GPS, enDomaiModels.Consignee };
 

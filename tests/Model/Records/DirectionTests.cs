@@ -12,7 +12,7 @@ namespace Tests.Model.Records
         }
 
         [Fact]
-        public void B30_BookedAddressesPrintAndCopyOntoARecordAndBack()
+        public void BookedAddressesPrintAndCopyOntoARecordAndBack()
         {
             var booked = new Direction(1, 2, "Depot", "1 Quay St, Level 2", "Auckland", null, "1010", "AKL", "Y1", "Bob", "5 Main Rd", "Hamilton, East", "Waikato", "3200", "HLZ", "Y2");
             var leg = new LegRDTO();
@@ -27,7 +27,7 @@ namespace Tests.Model.Records
         }
 
         [Fact]
-        public void B30_ToSideMatchesOnKeyThenNameThenAddressAndFromSideOnEveryField()
+        public void ToSideMatchesOnKeyThenNameThenAddressAndFromSideOnEveryField()
         {
             Assert.True(To(2, "Bob", "5 Main").IsDifferentTo(To(3, "Bob", "5 Main")));
             Assert.False(To(2, " bob ", "5 Main").IsDifferentTo(To(null, "BOB", "9 Side")));

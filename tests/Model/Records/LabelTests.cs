@@ -20,7 +20,7 @@ namespace Tests.Model.Records
         }
 
         [Fact]
-        public void B26_PrintedLabelIsRecordedOnceWithoutItsImagesAndSentAsADocument()
+        public void PrintedLabelIsRecordedOnceWithoutItsImagesAndSentAsADocument()
         {
             var uow = new InMemoryUnitOfWork();
             var labels = uow.Repo<ILabelRepository>();
@@ -42,7 +42,7 @@ namespace Tests.Model.Records
         }
 
         [Fact]
-        public void B26_DataMatrixStringKeepsEverySlotCleansFieldsAndStopsAt2300Characters()
+        public void DataMatrixStringKeepsEverySlotCleansFieldsAndStopsAt2300Characters()
         {
             var fields = new JobItemLabelDataMatrixFields { Header = "DR", ItemQtyXofY_X = "1", ItemQtyXofY_Y = "2", Notes = "a|b" + Environment.NewLine + "c", QRCodeText = "Q" };
 

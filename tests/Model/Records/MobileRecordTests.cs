@@ -23,7 +23,7 @@ namespace Tests.Model.Records
     public class MobileRecordTests
     {
         [Fact]
-        public void B23_ActionParameterCarriesTheTicketAsEncryptedJson()
+        public void ActionParameterCarriesTheTicketAsEncryptedJson()
         {
             var parameter = new ControllerActionParameterModel("42", LabelTests.Clerk());
 
@@ -34,7 +34,7 @@ namespace Tests.Model.Records
         }
 
         [Fact]
-        public void B29_JobLogFromTheDeviceKeepsTheDeviceTimeAndZoneAndCapsNotes()
+        public void JobLogFromTheDeviceKeepsTheDeviceTimeAndZoneAndCapsNotes()
         {
             var fromDevice = new JobLogMobilityModel { LegID = 3, Status = "DONE", DeviceDateTime = "2024-03-05 14:30:00 GMT+13:00", Notes = new string('n', 2500) };
             fromDevice.SetTrace(new Trace("F12_D7"));
@@ -49,7 +49,7 @@ namespace Tests.Model.Records
         }
 
         [Fact]
-        public void B29_AStoredJobLogKeepsItsLegItemAndEventWhenMappedBack()
+        public void AStoredJobLogKeepsItsLegItemAndEventWhenMappedBack()
         {
             var stored = new JobLogRDTO { PkId = 4, JobId = 20, LegId = 3, LegNo = 2, ItemNo = 1, EventType = "WharfInspection", EventTypeData = "gate 4", Status = "DONE" };
 
@@ -59,7 +59,7 @@ namespace Tests.Model.Records
         }
 
         [Fact]
-        public void B29_RequestFromTheDeviceIsRejectedThenApproved()
+        public void RequestFromTheDeviceIsRejectedThenApproved()
         {
             var fromDevice = new JobRequestMM { LegPkID = 6, RequestType = enJobRequestType.MT, State = enRequestState.Pending };
             fromDevice.SetTrace(new Trace("F12_D7"));
@@ -72,7 +72,7 @@ namespace Tests.Model.Records
         }
 
         [Fact]
-        public void B29_ScansAndPacketsFromTheDeviceBecomeServerRecords()
+        public void ScansAndPacketsFromTheDeviceBecomeServerRecords()
         {
             const string stamps = "'CreatedOn':'2024-03-05T09:00:00.000Z','LastUpdatedOn':'2024-03-05T09:00:00.000Z'";
             var gps = Guid.NewGuid();
@@ -90,7 +90,7 @@ namespace Tests.Model.Records
         }
 
         [Fact]
-        public void B29_StatusStageComesFromItsAttributesAndDoneLeavesTheDevice()
+        public void StatusStageComesFromItsAttributesAndDoneLeavesTheDevice()
         {
             var status = new StatusRDTO { PkId = 2, Name = "Loaded", Type = enStatusType.LOADED, Attributes = new[] { new AttributeRDTO { Value = "DriverWait" }, new AttributeRDTO { Value = "start" } } };
             var started = new StatusMM(status);
@@ -102,7 +102,7 @@ namespace Tests.Model.Records
         }
 
         [Fact]
-        public void B29_DeviceMedicalContextAndLogMapToTheirRecords()
+        public void DeviceMedicalContextAndLogMapToTheirRecords()
         {
             var device = new DeviceInfoDM(new DeviceInfoDTO { cordova = "Cordova", serial = "S1", model = "TC52" });
             var medical = new JobMedContext(new JobContextMedDTO { Caller = "Ward 3", WaitAndReturn = true }).ToRDTO();

@@ -19,7 +19,7 @@ namespace Tests.Model.Records
         }
 
         [Fact]
-        public void B27_SignatureAndPositionFromTheDeviceBecomeServerRecords()
+        public void SignatureAndPositionFromTheDeviceBecomeServerRecords()
         {
             var signed = Signed("S-1", "F12_D7");
 
@@ -37,7 +37,7 @@ namespace Tests.Model.Records
         }
 
         [Fact]
-        public void B27_MapItemsDrawWithDefaultStylesAndDefaultLocationsAreKnown()
+        public void MapItemsDrawWithDefaultStylesAndDefaultLocationsAreKnown()
         {
             var item = new GeospatialMapItemDM(Guid.NewGuid(), Guid.Empty, "J1", "Job", -36.8, 174.7, "late", null, " ").ToDTOForFilteredResponse();
             var auckland = GeospatialDefaultLocations.Auckland;
@@ -48,7 +48,7 @@ namespace Tests.Model.Records
         }
 
         [Fact]
-        public void B28_LookupsConfirmOnlyRecordsOfTheSameDeviceAndTransaction()
+        public void LookupsConfirmOnlyRecordsOfTheSameDeviceAndTransaction()
         {
             var mine = Signed("S-1", "F12_D7");
             var stored = new SignatureDomainModel(mine);

@@ -15,7 +15,7 @@ namespace Tests.Model.Records
     public class StoreTests
     {
         [Fact]
-        public void B24_VehicleIsCheckedInOnceThenRelocated()
+        public void VehicleIsCheckedInOnceThenRelocated()
         {
             var uow = new InMemoryUnitOfWork();
             var store = uow.Repo<IStoreRepository>();
@@ -39,7 +39,7 @@ namespace Tests.Model.Records
         }
 
         [Fact]
-        public void B25_OrderFromABookingRequestIsSavedWithItsFirstLine()
+        public void OrderFromABookingRequestIsSavedWithItsFirstLine()
         {
             var uow = new InMemoryUnitOfWork();
             var store = uow.Repo<IStoreRepository>();
@@ -59,7 +59,7 @@ namespace Tests.Model.Records
         }
 
         [Fact]
-        public void B25_PickMethodFollowsTheUseByFlagThenTheMethodName()
+        public void PickMethodFollowsTheUseByFlagThenTheMethodName()
         {
             Assert.Equal(ProductDM.enPickMethod.UseByDate, new ProductDM("FIFO", true).PickMethod);
             Assert.Equal(ProductDM.enPickMethod.FIFO, new ProductDM("fifo", false).PickMethod);
