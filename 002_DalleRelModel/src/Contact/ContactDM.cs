@@ -16,7 +16,7 @@ namespace DalleRel.Model.Contact
     {
         private ContactRDTO contactData;
 
-        public override int EntityType { get { return 130; } }
+        public override int EntityType { get { return (int)DalleRel.Model._Base.enDomaiModels.Contact; } }
 
         /// <summary>
         /// A null PkId means the contact has not been stored yet.

@@ -116,7 +116,7 @@ namespace DalleRel.Model.Job
         /// Fixed entity type code for this model. It tags history rows and picks the domain name in
         /// save errors.
         /// </summary>
-        public override int EntityType => 50;
+        public override int EntityType => (int)DalleRel.Model._Base.enDomaiModels.Item;
 
         public enItemStatuses Status { get; private set; }
 

@@ -29,7 +29,7 @@ namespace DalleRel.Model.Job
         [Required]
         private JobTypeRDTO _jobType;
 
-        public override int EntityType { get { return 20; } }
+        public override int EntityType { get { return (int)DalleRel.Model._Base.enDomaiModels.Job; } }
         public long? JobID { get; set; }
 
         [Required(ErrorMessage = "Account is required!")]

@@ -450,7 +450,7 @@ namespace DalleRel.Model.Job
         #endregion Sub status
         #region Public properties
 
-        public override int EntityType { get { return 60; } }
+        public override int EntityType { get { return (int)DalleRel.Model._Base.enDomaiModels.Leg; } }
 
         /// <summary>
         /// Job id

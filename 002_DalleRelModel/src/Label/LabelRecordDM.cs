@@ -83,7 +83,7 @@ namespace DalleRel.Model.Label
         /// <summary>
         /// Fixed entity type code for label records.
         /// </summary>
-        public override int EntityType { get { return 250; } }
+        public override int EntityType { get { return (int)enDomaiModels.LabelRecord; } }
 	}
 
     public static class LabelStrings

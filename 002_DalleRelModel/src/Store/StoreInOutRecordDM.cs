@@ -19,7 +19,7 @@ namespace DalleRel.Model.Store
         {
             get
             {
-                return 200;
+                return (int)DalleRel.Model._Base.enDomaiModels.CarStoreRecord;
             }
         }
 
