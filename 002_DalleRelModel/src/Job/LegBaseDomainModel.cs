@@ -1753,7 +1753,7 @@ namespace DalleRel.Model.Job
                         _uow.CreateDomainRepository<IMessagingServiceRepository>()
                             .Add(new MessagingServiceMessageRDTO()
                             {
-                                Direction = 0,
+                                Direction = (short)MessagingServiceMessageRDTO.enMessageDirection.Incoming,
 
                                 TargetApp = "STORE_CHECK_IN",
 
