@@ -187,7 +187,7 @@ namespace DalleRel.Model {
         /// exception.
         /// </summary>
         public void AddFatalError(System.Exception exception) {
-            ProcessError(string.Empty, (short)0, false, exception); 
+            ProcessError(string.Empty, 0, false, exception); 
         }
 
         public void AddFatalError(string errorrMessage, Exception innerException = null) {

@@ -1627,7 +1627,7 @@ namespace DalleRel.Model.Job
         {
             // New leg number is the highest existing LegNo plus one; with no legs FirstOrDefault
             // gives 0, so the first leg is 1. Example: legs 1, 2 and 4 give 5, not 3.
-            return this.Legs.OrderByDescending(l => l.LegNo).Select(l => (int)l.LegNo).FirstOrDefault() + 1;
+            return this.Legs.OrderByDescending(l => l.LegNo).Select(l => l.LegNo).FirstOrDefault() + 1;
         }
 
         /// <summary>
