@@ -253,15 +253,15 @@ namespace DalleRel.Model.Job
                 RefNo = newRefNo;
             }
         }
-        private void SetGoodDesc(string newRefNo, ITraceable trace, string process = null)
+        private void SetGoodDesc(string newGoodsDesc, ITraceable trace, string process = null)
         {
-            if (GoodsDesc != newRefNo)
+            if (GoodsDesc != newGoodsDesc)
             {
                 SetTrace(trace);
                 if (PkId != null)
-                    AddHistory(nameof(GoodsDesc), GoodsDesc, newRefNo, process);
+                    AddHistory(nameof(GoodsDesc), GoodsDesc, newGoodsDesc, process);
 
-                GoodsDesc = newRefNo;
+                GoodsDesc = newGoodsDesc;
             }
         }
         private void SetDirection(Direction newDirection, ITraceable trace, string process = null)
@@ -394,14 +394,14 @@ namespace DalleRel.Model.Job
                 SecurityCheck = newSecurityCheck;
             }
         }
-        private void SetLocation(string newFinalPort, ITraceable trace, string process = null)
+        private void SetLocation(string newLocation, ITraceable trace, string process = null)
         {
-            if (!string.IsNullOrEmpty(newFinalPort) && Location != newFinalPort)
+            if (!string.IsNullOrEmpty(newLocation) && Location != newLocation)
             {
                 SetTrace(trace);
                 if (PkId != null)
-                    AddHistory("Location", Location, newFinalPort, process);
-                Location = newFinalPort;
+                    AddHistory("Location", Location, newLocation, process);
+                Location = newLocation;
             }
         }
         private void SetFinalPort(string newFinalPort, ITraceable trace, string process = null)
