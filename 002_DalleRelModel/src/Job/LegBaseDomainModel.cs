@@ -763,16 +763,16 @@ namespace DalleRel.Model.Job
             // This variable actually holds the leg's current date, captured before it is
             // overwritten. A log entry is written only when a previous date existed and differs
             // from the manifest's date.
-            var dateRequiredFromIncomingRequest = this.DateRequired;
+            var oldDateRequired = this.DateRequired;
 
             this.SetDateRequired(requestItem.DateRequired,
                                     trace);
 
-            if (dateRequiredFromIncomingRequest.HasValue)
+            if (oldDateRequired.HasValue)
             {
-                if (dateRequiredFromIncomingRequest != requestItem.DateRequired)
+                if (oldDateRequired != requestItem.DateRequired)
                 {
-                    CreateJobLogEntry(trace, $"Required date updated from incoming manifest from {dateRequiredFromIncomingRequest} to {this.DateRequired}");
+                    CreateJobLogEntry(trace, $"Required date updated from incoming manifest from {oldDateRequired} to {this.DateRequired}");
                 }
             }
 
@@ -1383,10 +1383,10 @@ namespace DalleRel.Model.Job
             var oldDateRequired = this.DateRequired.CombineDateAndTime(
                 this.TimeRequired);
 
-            // Despite its name, this holds the time-of-day of the new value, for example 14:30:00
+            // This holds the time-of-day of the new value, for example 14:30:00
             // from a new date of 14:30 that day. An empty string results when the new value is
             // null.
-            var oldtimeRequired = newDateRequired.HasValue ? newDateRequired.Value.ToString("HH:mm:ss") : string.Empty;
+            var newTimeRequired = newDateRequired.HasValue ? newDateRequired.Value.ToString("HH:mm:ss") : string.Empty;
 
             if (oldDateRequired != newDateRequired)
             {
@@ -1404,7 +1404,7 @@ namespace DalleRel.Model.Job
                     AddHistory(
                         "TimeRequired",
                         this.TimeRequired,
-                        oldtimeRequired,
+                        newTimeRequired,
                         process
                     );
                 }
@@ -1414,14 +1414,14 @@ namespace DalleRel.Model.Job
             // the HH:mm:ss form of the new value.
             this.DateRequired = newDateRequired;
 
-            this.TimeRequired = oldtimeRequired;
+            this.TimeRequired = newTimeRequired;
         }
 
         private void SetDateFinishBy(DateTime? newDateFinishBy, ITraceable trace, string process = null)
         {
             // As in SetDateRequired, the time field takes the new value's time of day. Unlike
             // there, the fields are assigned only when the date actually differs.
-            var oldtimeFinishBy = newDateFinishBy.HasValue ? newDateFinishBy.Value.ToString("HH:mm:ss") : string.Empty;
+            var newTimeFinishBy = newDateFinishBy.HasValue ? newDateFinishBy.Value.ToString("HH:mm:ss") : string.Empty;
 
             if (this.DateFinishBy != newDateFinishBy)
             {
@@ -1439,14 +1439,14 @@ namespace DalleRel.Model.Job
                     AddHistory(
                         "TimeFinishBy",
                         this.TimeFinishBy,
-                        oldtimeFinishBy,
+                        newTimeFinishBy,
                         process
                     );
                 }
 
                 this.DateFinishBy = newDateFinishBy;
 
-                this.TimeFinishBy = oldtimeFinishBy;
+                this.TimeFinishBy = newTimeFinishBy;
             }
         }
 
