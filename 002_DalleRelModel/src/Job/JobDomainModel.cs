@@ -287,10 +287,10 @@ namespace DalleRel.Model.Job
                 // The new item takes the next item number, one past the highest existing ItemNo;
                 // requires PkId to be set, so the job must already be stored.
                 ItemDM newItem = new ItemDM(this.PkId.Value, ResolveNextItemNumber(), request, userContext, _uow, out itemConfirm);
-                Response item = newItem.ValidateState(userContext);
-                if (!item.OK)
+                Response itemValidation = newItem.ValidateState(userContext);
+                if (!itemValidation.OK)
                 {
-                    return item;
+                    return itemValidation;
                 }
                 Items.Add(newItem);
                 // Item and leg identifiers are written back into the request so the caller can
@@ -339,10 +339,10 @@ namespace DalleRel.Model.Job
                 }
                 Response itemConfirm = Response.Good;
                 ItemDM newItem = new ItemDM(this.PkId.Value, ResolveNextItemNumber(), request, userContext, _uow, trace, out itemConfirm);
-                Response item = newItem.ValidateState(userContext);
-                if (!item.OK)
+                Response itemValidation = newItem.ValidateState(userContext);
+                if (!itemValidation.OK)
                 {
-                    return item;
+                    return itemValidation;
                 }
                 Items.Add(newItem);
                 request.ItemNo = newItem.ItemNo;
@@ -827,15 +827,15 @@ namespace DalleRel.Model.Job
         public Response AddNewItem(JobItemManifestRequestDTO jobItem, Trace trace, IUserContextDM userContext, out Response itemConfirm)
         {
             ItemDM newItem = new ItemDM(this.PkId.Value, ResolveNextItemNumber(), jobItem, userContext, _uow, trace, out itemConfirm);
-            Response item = newItem.ValidateState(userContext);
-            if (!item.OK)
+            Response itemValidation = newItem.ValidateState(userContext);
+            if (!itemValidation.OK)
             {
-                return item;
+                return itemValidation;
             }
             Items.Add(newItem);
             jobItem.ItemNo = newItem.ItemNo;
             jobItem.ItemPkId = newItem.PkId.Value;
-            return item;
+            return itemValidation;
         }
         protected void RawDataConstructorBase(JobRDTO jobRDTO, IUnitOfWork uow)
         {
