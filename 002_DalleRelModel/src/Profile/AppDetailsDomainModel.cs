@@ -46,10 +46,10 @@ namespace DalleRel.Model.Profile
         public string FindPreference(ProfileAppSetting userPref)
         {
             // Both Key and Type must match; if several match, the first one wins.
-            var app = Preferences.Where(c => c.Key == userPref.Key && c.Type == userPref.Type).FirstOrDefault();
+            var preference = Preferences.Where(c => c.Key == userPref.Key && c.Type == userPref.Type).FirstOrDefault();
             // A missing preference gives an empty string, never null, so callers cannot tell it
             // apart from a stored empty value.
-            return (app != null) ? app.Value : string.Empty;
+            return (preference != null) ? preference.Value : string.Empty;
         }
 
     }
