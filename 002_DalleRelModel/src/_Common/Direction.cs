@@ -63,15 +63,15 @@ namespace DalleRel.Model._Common {
 
             // Blank parts are skipped, and no leading separator appears before the first part that
             // is kept.
-            var consignorAddresString = string.IsNullOrEmpty(address1) || string.IsNullOrWhiteSpace(address1) ? string.Empty : address1.Trim();
-            consignorAddresString += string.IsNullOrEmpty(address2) || string.IsNullOrWhiteSpace(address2) ? string.Empty : string.IsNullOrEmpty(consignorAddresString) ? address2.Trim() : lineSeperator + address2.Trim();
-            consignorAddresString += string.IsNullOrEmpty(address3) || string.IsNullOrWhiteSpace(address3) ? string.Empty : string.IsNullOrEmpty(consignorAddresString) ? address3.Trim() : lineSeperator + address3.Trim();
+            var addressString = string.IsNullOrEmpty(address1) || string.IsNullOrWhiteSpace(address1) ? string.Empty : address1.Trim();
+            addressString += string.IsNullOrEmpty(address2) || string.IsNullOrWhiteSpace(address2) ? string.Empty : string.IsNullOrEmpty(addressString) ? address2.Trim() : lineSeperator + address2.Trim();
+            addressString += string.IsNullOrEmpty(address3) || string.IsNullOrWhiteSpace(address3) ? string.Empty : string.IsNullOrEmpty(addressString) ? address3.Trim() : lineSeperator + address3.Trim();
             if (!string.IsNullOrEmpty(country)) {
                 // The country alone takes no leading separator when every address part is empty.
-                consignorAddresString += string.IsNullOrEmpty(consignorAddresString) ? country : lineSeperator + country;
+                addressString += string.IsNullOrEmpty(addressString) ? country : lineSeperator + country;
             }
 
-            return consignorAddresString;
+            return addressString;
         }
     
         public void SetFromDirection(IDirection newDirection) {
