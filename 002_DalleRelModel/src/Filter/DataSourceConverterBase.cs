@@ -197,13 +197,13 @@ namespace DalleRel.Model.Filter
 
                 // Week
                 case enFilterOperatorType.ThisWeek:
-                    DateTime beginningOfChecksOne = DateTime.Now.StartOfWeek(DayOfWeek.Monday);
-                    DateTime endOfChecksOne = DateTime.Now.EndOfWeek(DayOfWeek.Sunday);
+                    DateTime startOfThisWeek = DateTime.Now.StartOfWeek(DayOfWeek.Monday);
+                    DateTime endOfThisWeek = DateTime.Now.EndOfWeek(DayOfWeek.Sunday);
                     filter.Logic = enFilterLogicType.And.ToString();
                     // The week, month and year cases take both bounds inclusively, from the first
                     // to the last tick of the period, so a value at midnight of its first day matches.
-                    filters.Add(new FilterDTO { Operator = enFilterOperatorType.GreaterThanOrEqual.ToString(), Field = filter.Field, Value = beginningOfChecksOne });
-                    filters.Add(new FilterDTO { Operator = enFilterOperatorType.LessThanOrEqual.ToString(), Field = filter.Field, Value = endOfChecksOne });
+                    filters.Add(new FilterDTO { Operator = enFilterOperatorType.GreaterThanOrEqual.ToString(), Field = filter.Field, Value = startOfThisWeek });
+                    filters.Add(new FilterDTO { Operator = enFilterOperatorType.LessThanOrEqual.ToString(), Field = filter.Field, Value = endOfThisWeek });
                     filter.Filters = filters;
                     break;
                 case enFilterOperatorType.LastWeek:
