@@ -594,7 +594,7 @@ namespace DalleRel.Model.Fleet
         /// </summary>
         public FleetDTO ToDTO()
         {
-            var dm = new FleetDTO {GUID = GUID.ToString(),
+            return new FleetDTO {GUID = GUID.ToString(),
                                     Number = Number,
                                     Branch = Branch,
                                     Role = Role,
@@ -631,7 +631,6 @@ namespace DalleRel.Model.Fleet
                                     PurchaseCost = PurchaseCost,
                                     PurchaseDate = PurchaseDate,
                                     PurchaseKM = PurchaseKM};
-            return dm;
         }
 
         /// <summary>
@@ -639,7 +638,7 @@ namespace DalleRel.Model.Fleet
         /// </summary>
         private FleetRDTO ToRDTO()
         {
-            var rdto = new FleetRDTO
+            return new FleetRDTO
             {
                 GUID = GUID,
                 Number = Number,
@@ -680,7 +679,6 @@ namespace DalleRel.Model.Fleet
                 PurchaseDate = PurchaseDate,
                 PurchaseKM = PurchaseKM
             };
-            return rdto;
         }
         /// <summary>
         /// Creates a new fleet. The number must be non-empty and not already in the repository. The
