@@ -245,8 +245,7 @@ namespace DalleRel.Model.Job
             Response validation = this.Validate(userContext);
             if (!validation.OK)
             {
-                ServiceResponse<JobBookingRequestDTO> validationResult = new ServiceResponse<JobBookingRequestDTO>(validation, null);
-                return validationResult;
+                return new ServiceResponse<JobBookingRequestDTO>(validation, null);
             }
             return databaseInteraction;
            

@@ -126,10 +126,8 @@ namespace DalleRel.Model.Store.Orders
         {
             this._uow = uow;
 
-            var orderData = uow.CreateDomainRepository<IStoreRepository>()
+            this._orderData = uow.CreateDomainRepository<IStoreRepository>()
                 .GetOrderOut(id);
-
-            this._orderData = orderData;
         }
 
         /// <summary>
