@@ -973,38 +973,38 @@ namespace DalleRel.Model.Job
                 if (attributeData != null)
                 {
                     // Delay Reason
-                    var attribKey = "DelayReason";
+                    var delayReasonKey = "DelayReason";
                     // Only DelayReason and DelayTime are taken from the mobile attributes. Other
                     // keys in the JSON are ignored.
-                    if (attributeData.ContainsKey(attribKey))
+                    if (attributeData.ContainsKey(delayReasonKey))
                     {
-                        AttributeRDTO currentAttrib;
-                        CustomDataAttributes.TryGetValue(attribKey, out currentAttrib);
-                        if (currentAttrib == null || currentAttrib.Value != attributeData[attribKey].Value)
+                        AttributeRDTO currentDelayReason;
+                        CustomDataAttributes.TryGetValue(delayReasonKey, out currentDelayReason);
+                        if (currentDelayReason == null || currentDelayReason.Value != attributeData[delayReasonKey].Value)
                         {
-                            directHistory.Add(new ChangeTrace(PkId.Value, attribKey, this.EntityType, currentAttrib?.Value, attributeData[attribKey].Value, remoteItemTrace));
+                            directHistory.Add(new ChangeTrace(PkId.Value, delayReasonKey, this.EntityType, currentDelayReason?.Value, attributeData[delayReasonKey].Value, remoteItemTrace));
                             // A new attribute is stored as the received object. An existing one
                             // only has its Value overwritten, so its other fields are kept.
-                            if (currentAttrib == null)
-                                CustomDataAttributes[attribKey] = attributeData[attribKey];
+                            if (currentDelayReason == null)
+                                CustomDataAttributes[delayReasonKey] = attributeData[delayReasonKey];
                             else
-                                currentAttrib.Value = attributeData[attribKey].Value;
+                                currentDelayReason.Value = attributeData[delayReasonKey].Value;
                         }
                     }
 
                     // Delay Time
-                    var attribKey2 = "DelayTime";
-                    if (attributeData.ContainsKey(attribKey2))
+                    var delayTimeKey = "DelayTime";
+                    if (attributeData.ContainsKey(delayTimeKey))
                     {
-                        AttributeRDTO currentAttrib2;
-                        CustomDataAttributes.TryGetValue(attribKey2, out currentAttrib2);
-                        if (currentAttrib2 == null || currentAttrib2.Value != attributeData[attribKey2].Value)
+                        AttributeRDTO currentDelayTime;
+                        CustomDataAttributes.TryGetValue(delayTimeKey, out currentDelayTime);
+                        if (currentDelayTime == null || currentDelayTime.Value != attributeData[delayTimeKey].Value)
                         {
-                            directHistory.Add(new ChangeTrace(PkId.Value, attribKey2, this.EntityType, currentAttrib2?.Value, attributeData[attribKey2].Value, remoteItemTrace));
-                            if (currentAttrib2 == null)
-                                CustomDataAttributes[attribKey2] = attributeData[attribKey2];
+                            directHistory.Add(new ChangeTrace(PkId.Value, delayTimeKey, this.EntityType, currentDelayTime?.Value, attributeData[delayTimeKey].Value, remoteItemTrace));
+                            if (currentDelayTime == null)
+                                CustomDataAttributes[delayTimeKey] = attributeData[delayTimeKey];
                             else
-                                currentAttrib2.Value = attributeData[attribKey2].Value;
+                                currentDelayTime.Value = attributeData[delayTimeKey].Value;
                         }
                     }
                 }
