@@ -28,7 +28,7 @@ namespace DalleRel.Model {
         /// With the default of 5 allowed, an error is a retry while ErrorsCount is below 5, so
         /// five retries happen before a cancel; 0 makes every error fatal.
         /// </summary>
-        public MobilitySynchronisableModel(short defaultNumberOfErrorsAllowed = 5, bool mustBeDisposedOnFatalError = false) {
+        public MobilitySynchronisableModel(short defaultNumberOfErrorsAllowed = Synchronisation.SyncConstants.DefaultNumberOFSyncErrorsAllowed, bool mustBeDisposedOnFatalError = false) {
             _defaultErrorsNumber = defaultNumberOfErrorsAllowed;
             _mustBeDisposedOnFatalError = mustBeDisposedOnFatalError;
         }
@@ -146,7 +146,7 @@ namespace DalleRel.Model {
             else if(innerException != null)
                 ErrorsList = innerException.Message;
             else
-                ErrorsList = "There was a problem updating this record during synchronisation with the server.";
+                ErrorsList = Synchronisation.SyncConstants.Messages.DefaultSynchronisationMessage;
 
             if (CanDoMoreErrors(numberOfErrorsAllowed)){
                 ErrorsCount = ErrorsCount + 1;
