@@ -14,7 +14,7 @@ namespace DalleRel.Model.Barcode
         /// <summary>
         /// Passes the default 5 errors allowed and false to the base.
         /// </summary>
-        public BarcodeScanEventMobilityModel() : base(5, false) { }
+        public BarcodeScanEventMobilityModel() : base(Synchronisation.SyncConstants.DefaultNumberOFSyncErrorsAllowed, false) { }
 
         #region Attributes and Properties
 

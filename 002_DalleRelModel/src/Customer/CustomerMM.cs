@@ -6,7 +6,7 @@ namespace DalleRel.Model.Customer
     public class CustomerMM : MobilitySynchronisableModel
     {
         public CustomerMM()
-            : base(5, false)
+            : base(Synchronisation.SyncConstants.DefaultNumberOFSyncErrorsAllowed, false)
         {
         }
 

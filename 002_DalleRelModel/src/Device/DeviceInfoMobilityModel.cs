@@ -6,7 +6,7 @@ namespace DalleRel.Model.Device
     public class DeviceInfoMobilityModel : MobilitySynchronisableModel
     {
         public DeviceInfoMobilityModel()
-            : base(5, false)
+            : base(Synchronisation.SyncConstants.DefaultNumberOFSyncErrorsAllowed, false)
         {
 
         }

@@ -14,7 +14,7 @@ namespace DalleRel.Model.Job
         /// Passes the default 5 errors allowed and false to the base constructor, as
         /// JobLogMobilityModel does, so item and log records are retried alike.
         /// </summary>
-        public JobItemMobilityModel() : base(5, false)
+        public JobItemMobilityModel() : base(Synchronisation.SyncConstants.DefaultNumberOFSyncErrorsAllowed, false)
         {
         }
 

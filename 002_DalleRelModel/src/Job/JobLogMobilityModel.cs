@@ -14,7 +14,7 @@ namespace DalleRel.Model.Job
         /// Logs pass the same base arguments as JobItemMobilityModel, so they are retried alike.
         /// </summary>
         public JobLogMobilityModel()
-            : base(5, false)
+            : base(Synchronisation.SyncConstants.DefaultNumberOFSyncErrorsAllowed, false)
         {
         }
         public long? LegID { get; set; }

@@ -6,7 +6,7 @@ namespace DalleRel.Model.Job
     public class JobRequestMM : MobilitySynchronisableModel
     {
         public JobRequestMM()
-            : base(5, false)
+            : base(Synchronisation.SyncConstants.DefaultNumberOFSyncErrorsAllowed, false)
         {
         }
 

@@ -7,7 +7,7 @@ namespace DalleRel.Model.Job
     public class LegMobilityModel : MobilitySynchronisableModel
     {
         public LegMobilityModel()
-            : base(5, false)
+            : base(Synchronisation.SyncConstants.DefaultNumberOFSyncErrorsAllowed, false)
         {
         }
 

@@ -93,12 +93,12 @@ namespace DalleRel.Model.Manifest
         /// Both constructors pass the same base arguments, so deserialised and server-built legs
         /// share the same base settings.
         /// </summary>
-        public ConsignmentItemLegMobilityDTO() : base(5, false)
+        public ConsignmentItemLegMobilityDTO() : base(Synchronisation.SyncConstants.DefaultNumberOFSyncErrorsAllowed, false)
         {
 
         }
 
-        public ConsignmentItemLegMobilityDTO(ConsignmentItemLegDomainModel domainInstance) : base(5, false)
+        public ConsignmentItemLegMobilityDTO(ConsignmentItemLegDomainModel domainInstance) : base(Synchronisation.SyncConstants.DefaultNumberOFSyncErrorsAllowed, false)
         {
             UpdateData(domainInstance);
         }

@@ -8,12 +8,12 @@ namespace DalleRel.Model.Manifest
     /// </summary>
     public class ConsignmentItemMobilityDTO : MobilitySynchronisableModel
     {
-        public ConsignmentItemMobilityDTO() : base(5) { }
+        public ConsignmentItemMobilityDTO() : base(Synchronisation.SyncConstants.DefaultNumberOFSyncErrorsAllowed) { }
 
         /// <summary>
         /// Dates are written as mobility system dates, which ConsignmentItemDomainModel reads back.
         /// </summary>
-        public ConsignmentItemMobilityDTO(ConsignmentItemDomainModel domainInstance) : base(5)
+        public ConsignmentItemMobilityDTO(ConsignmentItemDomainModel domainInstance) : base(Synchronisation.SyncConstants.DefaultNumberOFSyncErrorsAllowed)
         {
             PkID = domainInstance.ConsignmentItemID;
             ConsignmentID = domainInstance.ConsignmentID;

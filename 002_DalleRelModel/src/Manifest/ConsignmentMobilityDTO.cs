@@ -5,7 +5,7 @@ namespace DalleRel.Model.Manifest
     /// </summary>
     public class ConsignmentMobilityDTO : MobilitySynchronisableModel
     {
-        public ConsignmentMobilityDTO() : base(5) { }
+        public ConsignmentMobilityDTO() : base(Synchronisation.SyncConstants.DefaultNumberOFSyncErrorsAllowed) { }
 
         public string ConsNote { get; set; }
         /// <summary>

@@ -9,7 +9,7 @@ namespace DalleRel.Model.Manifest
     /// </summary>
     public class ManifestMDTO : MobilitySynchronisableModel
     {
-        public ManifestMDTO() : base(5) { }
+        public ManifestMDTO() : base(Synchronisation.SyncConstants.DefaultNumberOFSyncErrorsAllowed) { }
 
         public long? ManifestId { get; set; }
         public string Ref { get; set; }

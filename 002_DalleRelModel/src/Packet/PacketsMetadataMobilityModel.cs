@@ -11,7 +11,7 @@ namespace DalleRel.Model.Packet
         /// <summary>
         /// Synchronisable header sent ahead of a file's packets.
         /// </summary>
-        public PacketsMetadataMobilityModel() : base(5,true){ }
+        public PacketsMetadataMobilityModel() : base(Synchronisation.SyncConstants.DefaultNumberOFSyncErrorsAllowed,true){ }
         public Guid UUID { get; set; }        
         public string FileName { get; set; }
         public string FileAdditionalData { get; set; }

@@ -4,6 +4,6 @@ namespace DalleRel.Model.Photo
     /// Photo sync model, with 5 and false passed to the base.
     /// </summary>
     public class PhotoMM : MobilitySynchronisableModel    {
-        public PhotoMM() : base(5, false) { }
+        public PhotoMM() : base(Synchronisation.SyncConstants.DefaultNumberOFSyncErrorsAllowed, false) { }
     }
 }

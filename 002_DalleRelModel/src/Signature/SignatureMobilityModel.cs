@@ -18,7 +18,7 @@ namespace DalleRel.Model.Signature
 		/// <summary>
 		/// The meaning of the base arguments 5 and false is defined in MobilitySynchronisableModel.
 		/// </summary>
-		public SignatureMobilityModel()  : base(5, false)
+		public SignatureMobilityModel()  : base(Synchronisation.SyncConstants.DefaultNumberOFSyncErrorsAllowed, false)
 		{
 		}
 

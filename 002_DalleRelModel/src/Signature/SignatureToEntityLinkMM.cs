@@ -7,7 +7,7 @@ namespace DalleRel.Model.Signature
     /// </summary>
     public class SignatureToEntityLinkMM : MobilitySynchronisableModel
     {
-		public SignatureToEntityLinkMM()  : base(5, false)
+		public SignatureToEntityLinkMM()  : base(Synchronisation.SyncConstants.DefaultNumberOFSyncErrorsAllowed, false)
 		{
 		}
 

@@ -22,7 +22,7 @@ namespace DalleRel.Model.Store
         /// The meaning of the base arguments 5 and false is defined in MobilitySynchronisableModel.
         /// </summary>
         public StoreLocationMM(StoreLocationRDTO data)
-            : base(5, false)
+            : base(Synchronisation.SyncConstants.DefaultNumberOFSyncErrorsAllowed, false)
         {
             PkID = data.PkId;
             Description = data.Description;

@@ -13,7 +13,7 @@ namespace DalleRel.Model.Survey
         /// </summary>
         public string SurveyLocalLink { get; set; }
         public string AnswerData { get; set; }
-        public SurveyAnswerMobilityModel() : base(5,false)
+        public SurveyAnswerMobilityModel() : base(Synchronisation.SyncConstants.DefaultNumberOFSyncErrorsAllowed,false)
         {
         }
     }

@@ -21,7 +21,7 @@ namespace DalleRel.Model.Survey
         /// </summary>
         public long? GPSPositionID { get; }
         public string GPSPositionLocalLink { get; set; }
-        public SurveyMobilityModel() : base(5,false)
+        public SurveyMobilityModel() : base(Synchronisation.SyncConstants.DefaultNumberOFSyncErrorsAllowed,false)
         {
         }
     }

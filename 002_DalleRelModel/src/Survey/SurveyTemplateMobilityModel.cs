@@ -9,7 +9,7 @@ namespace DalleRel.Model.Survey
     {
         public string Header { get; set; }
         public string Categories { get; set; }
-        public SurveyTemplateMobilityModel() : base(5,false)
+        public SurveyTemplateMobilityModel() : base(Synchronisation.SyncConstants.DefaultNumberOFSyncErrorsAllowed,false)
         {
         }
     }

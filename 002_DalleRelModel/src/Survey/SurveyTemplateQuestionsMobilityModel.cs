@@ -12,7 +12,7 @@ namespace DalleRel.Model.Survey
         public string Template { get; set; }
         public string Type { get; set; }
 
-        public SurveyTemplateQuestionsMobilityModel() : base(5,false)
+        public SurveyTemplateQuestionsMobilityModel() : base(Synchronisation.SyncConstants.DefaultNumberOFSyncErrorsAllowed,false)
         {
         }
     }

@@ -27,7 +27,7 @@ namespace DalleRel.Model.Synchronisation
         /// Passes the default 5 errors allowed and false to the base; what false controls is set
         /// by the base class.
         /// </summary>
-        public AsyncSystemMessageMDTO() : base(5, false)
+        public AsyncSystemMessageMDTO() : base(SyncConstants.DefaultNumberOFSyncErrorsAllowed, false)
         {
          
         }
