@@ -731,7 +731,7 @@ namespace DalleRel.Model.Job
 
         public virtual string ResolveConNote(string whichConNote = null)
         {
-            if (whichConNote == "Item")
+            if (whichConNote == ProgramOption.WhichConNote.Values.Item)
             {
                 return _itemConNote;
             }
